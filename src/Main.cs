@@ -23,6 +23,7 @@ public class Main : MonoBehaviour
         gameObject.AddComponent<LuaClient>();
 
         SocketManager.init();
+        Application.logMessageReceived += onLog;
     }
 
     /// <summary>
@@ -88,7 +89,7 @@ public class Main : MonoBehaviour
         wForm.AddField("log", condition);
         wForm.AddField("stackTrace", stackTrace);
 
-        StartCoroutine(sendPost("http://203.0.113.32/carpLog/", wForm));
+        StartCoroutine(sendPost(Environment.GetEnvironmentVariable("LOG_URL") ?? "http://203.0.113.32/carpLog/", wForm));
     }
 
     IEnumerator sendPost(string _url, WWWForm _wForm)

@@ -8,7 +8,7 @@ namespace LuaFramework {
         /// <summary>
         /// All three base addresses are equal, and both server properties build on cdnIPAddress.
         /// </summary>
-        private const string cdnIPAddress = "http://cdn.gameupdate.example";
+        private static string cdnIPAddress { get { return System.Environment.GetEnvironmentVariable("CDN_URL") ?? "http://cdn.gameupdate.example"; } }
         private const string cdnDomainName = "http://cdn.gameupdate.example";
         private const string localAreaNetwork = "http://cdn.gameupdate.example";
 
