@@ -116,6 +116,7 @@ public sealed class TestServer : IDisposable
     public readonly Dictionary<string, byte[]> Files = new Dictionary<string, byte[]>();
     public readonly Dictionary<string, int> FailFirst = new Dictionary<string, int>();
     public readonly HashSet<string> Gzip = new HashSet<string>();
+    public readonly HashSet<string> NoRange = new HashSet<string>();
     public readonly List<string> Requests = new List<string>();
     public readonly List<Dictionary<string, string>> Posts = new List<Dictionary<string, string>>();
 
@@ -160,7 +161,8 @@ public sealed class TestServer : IDisposable
     void Answer(HttpListenerRequest request, HttpListenerResponse response)
     {
         string path = request.Url.AbsolutePath;
-        lock (this) Requests.Add(request.HttpMethod + " " + path);
+        string range = NoRange.Contains(path) ? null : request.Headers["Range"];
+        lock (this) Requests.Add(request.HttpMethod + " " + path + (range == null ? string.Empty : " " + range));
         if (request.HttpMethod == "POST")
         {
             string body = new StreamReader(request.InputStream).ReadToEnd();
@@ -184,7 +186,6 @@ public sealed class TestServer : IDisposable
             response.StatusCode = 404;
             return;
         }
-        string range = request.Headers["Range"];
         if (range != null)
         {
             int from = int.Parse(range.Substring("bytes=".Length).TrimEnd('-'));
