@@ -82,6 +82,8 @@ namespace UnityEngine.U2D
         public static event Action<string, Action<SpriteAtlas>> atlasRequested;
         public static event Action<SpriteAtlas> atlasRegistered;
 
+        internal static void Reset() { atlasRequested = null; atlasRegistered = null; }
+
         /// <summary>Stand-in only: the engine asks for the atlas of a tag, as when a sprite of it is first drawn.</summary>
         public static void RequestAtlas(string tag, Action<SpriteAtlas> callback)
         {

@@ -68,6 +68,7 @@ namespace UnityEngine
             Scene.objects.Clear();
             Application.logMessageReceived = null;
             Application.logMessageReceivedThreaded = null;
+            U2D.SpriteAtlasManager.Reset();
         }
 
         static List<MonoBehaviour> Live()
