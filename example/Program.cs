@@ -33,19 +33,9 @@ public static class Program
         intent.SetStatic("FLAG_ACTIVITY_NEW_TASK", 0x10000000);
         intent.SetStatic("FLAG_GRANT_READ_URI_PERMISSION", 0x1);
 
-        GameObject camera = new GameObject("Main Camera");
-        camera.tag = "MainCamera";
-        camera.AddComponent<Camera>();
-        GameObject canvas = new GameObject("Canvas");
-        canvas.AddComponent<CanvasScaler>();
-        canvas.AddComponent<GraphicRaycaster>();
-        GameObject installer = Child(canvas, "Installer");
-        GameObject progress = Child(installer, "progress");
-        Image bar = Child(progress, "Image").AddComponent<Image>();
-        Text percent = Child(progress, "Text").AddComponent<Text>();
-        Text hint = Child(installer, "hint").AddComponent<Text>();
-        Text version = Child(installer, "version").AddComponent<Text>();
-        new GameObject("EventSystem").AddComponent<EventSystem>();
+        Text hint = Scene();
+        Text percent = GameObject.Find("Canvas/Installer/progress/Text").GetComponent<Text>();
+        Text version = GameObject.Find("Canvas/Installer/version").GetComponent<Text>();
 
         GameObject scene = new GameObject(mode == "main" ? "Main" : "GameManager");
         if (mode == "main") scene.AddComponent<global::Main>();
@@ -72,7 +62,25 @@ public static class Program
         return up ? 0 : 1;
     }
 
-    static GameObject Child(GameObject parent, string name)
+    /// <summary>The objects the game looks up: a main camera, Canvas with the Installer, and EventSystem; returns the hint text.</summary>
+    public static Text Scene()
+    {
+        GameObject camera = new GameObject("Main Camera");
+        camera.tag = "MainCamera";
+        camera.AddComponent<Camera>();
+        GameObject canvas = new GameObject("Canvas");
+        canvas.AddComponent<CanvasScaler>();
+        canvas.AddComponent<GraphicRaycaster>();
+        GameObject installer = Child(canvas, "Installer");
+        GameObject progress = Child(installer, "progress");
+        Child(progress, "Image").AddComponent<Image>();
+        Child(progress, "Text").AddComponent<Text>();
+        Child(installer, "version").AddComponent<Text>();
+        new GameObject("EventSystem").AddComponent<EventSystem>();
+        return Child(installer, "hint").AddComponent<Text>();
+    }
+
+    public static GameObject Child(GameObject parent, string name)
     {
         GameObject go = new GameObject(name);
         go.transform.SetParent(parent.transform);

@@ -10,7 +10,6 @@ using System.Threading;
 using LuaFramework;
 using LuaInterface;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -53,29 +52,13 @@ public static class World
 
     public static GameObject Child(GameObject parent, string name)
     {
-        GameObject go = new GameObject(name);
-        go.transform.SetParent(parent.transform);
-        return go;
+        return Program.Child(parent, name);
     }
 
-    /// <summary>The objects the game looks up: a main camera, Canvas with Installer, and EventSystem; returns the hint text.</summary>
+    /// <summary>The scene objects the game looks up, as the start builds them; returns the installer's hint text.</summary>
     public static Text Scene()
     {
-        GameObject camera = new GameObject("Main Camera");
-        camera.tag = "MainCamera";
-        camera.AddComponent<Camera>();
-        GameObject canvas = new GameObject("Canvas");
-        canvas.AddComponent<CanvasScaler>();
-        canvas.AddComponent<GraphicRaycaster>();
-        GameObject installer = Child(canvas, "Installer");
-        GameObject progress = Child(installer, "progress");
-        Child(progress, "Image").AddComponent<Image>().raycastTarget = false;
-        Child(progress, "Text").AddComponent<Text>().raycastTarget = false;
-        Child(installer, "version").AddComponent<Text>().raycastTarget = false;
-        new GameObject("EventSystem").AddComponent<EventSystem>();
-        Text hint = Child(installer, "hint").AddComponent<Text>();
-        hint.raycastTarget = false;
-        return hint;
+        return Program.Scene();
     }
 
     /// <summary>A main Lua state started by LuaClient, as the game starts it.</summary>

@@ -218,13 +218,6 @@ return tolua
             return null;
         }
 
-        public LuaTable GetTable(string name, bool beLogMiss = true)
-        {
-            if (PushPath(name, LuaType.Table)) return new LuaTable(lua, lua.Ref(LuaRegistry.Index));
-            if (beLogMiss) UnityEngine.Debug.LogWarning("Lua table " + name + " not exists");
-            return null;
-        }
-
         /// <summary>Runs the chunk and returns its results; a Lua error throws a LuaException.</summary>
         public object[] DoString(string chunk, string chunkName = "LuaState.DoString")
         {
@@ -240,11 +233,6 @@ return tolua
             for (int i = 0; i < results.Length; i++) results[i] = ToLua.ToVarObject(lua.Handle, top + 1 + i);
             lua.SetTop(top);
             return results;
-        }
-
-        public object[] DoFile(string fileName)
-        {
-            return DoString(File.ReadAllText(fileName), "@" + fileName);
         }
 
         public int LuaGetTop() { return lua.GetTop(); }
@@ -311,30 +299,18 @@ return tolua
     {
         public LuaTable(Lua lua, int reference) : base(lua, reference) { }
 
-        public object this[string key]
-        {
-            get
-            {
-                int top = lua.GetTop();
-                PushSelf(lua);
-                lua.GetField(-1, key);
-                object o = ToLua.ToVarObject(lua.Handle, -1);
-                lua.SetTop(top);
-                return o;
-            }
-        }
+        public object this[string key] { get { return Get(() => lua.GetField(-1, key)); } }
 
-        public object this[int key]
+        public object this[int key] { get { return Get(() => lua.RawGetInteger(-1, key)); } }
+
+        object Get(Func<LuaType> fetch)
         {
-            get
-            {
-                int top = lua.GetTop();
-                PushSelf(lua);
-                lua.RawGetInteger(-1, key);
-                object o = ToLua.ToVarObject(lua.Handle, -1);
-                lua.SetTop(top);
-                return o;
-            }
+            int top = lua.GetTop();
+            PushSelf(lua);
+            fetch();
+            object o = ToLua.ToVarObject(lua.Handle, -1);
+            lua.SetTop(top);
+            return o;
         }
     }
 }

@@ -9,7 +9,6 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         public virtual bool isDone { get; internal set; } = true;
-        public float progress { get { return isDone ? 1f : 0f; } }
     }
 
     public class ResourceRequest : AsyncOperation
@@ -65,29 +64,23 @@ namespace UnityEngine
         public Object LoadAsset(string name, Type type) { return assets.Contains(name) ? Resources.Blank(type, name) : null; }
 
         public AssetBundleRequest LoadAssetAsync<T>(string name) where T : Object { return new AssetBundleRequest { asset = LoadAsset<T>(name) }; }
-
-        public void Unload(bool unloadAllLoadedObjects) { destroyed = true; }
     }
 }
 
 namespace UnityEngine.U2D
 {
-    public class SpriteAtlas : Object
-    {
-        public int spriteCount { get { return 0; } }
-    }
+    public class SpriteAtlas : Object { }
 
     public static class SpriteAtlasManager
     {
         public static event Action<string, Action<SpriteAtlas>> atlasRequested;
-        public static event Action<SpriteAtlas> atlasRegistered;
 
-        internal static void Reset() { atlasRequested = null; atlasRegistered = null; }
+        internal static void Reset() { atlasRequested = null; }
 
         /// <summary>Stand-in only: the engine asks for the atlas of a tag, as when a sprite of it is first drawn.</summary>
         public static void RequestAtlas(string tag, Action<SpriteAtlas> callback)
         {
-            if (atlasRequested != null) atlasRequested(tag, atlas => { if (atlas != null && atlasRegistered != null) atlasRegistered(atlas); callback(atlas); });
+            if (atlasRequested != null) atlasRequested(tag, callback);
         }
     }
 }

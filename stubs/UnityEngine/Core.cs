@@ -35,8 +35,6 @@ namespace UnityEngine
             return copy;
         }
 
-        public static void Destroy(Object obj) { DestroyImmediate(obj); }
-
         public static void DestroyImmediate(Object obj)
         {
             if (IsNull(obj)) return;
@@ -80,7 +78,6 @@ namespace UnityEngine
         bool activeSelfValue = true;
         public string tag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, true) { }
         internal GameObject(string name, bool inScene)
         {
@@ -92,7 +89,6 @@ namespace UnityEngine
         }
 
         public Transform transform { get { return (Transform)components[0]; } }
-        public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return activeSelfValue; } }
         public bool activeInHierarchy
         {
@@ -155,18 +151,6 @@ namespace UnityEngine
 
         public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
 
-        public T GetComponentInChildren<T>()
-        {
-            T found = GetComponent<T>();
-            if (found != null) return found;
-            foreach (Transform child in transform.children)
-            {
-                found = child.gameObject.GetComponentInChildren<T>();
-                if (found != null) return found;
-            }
-            return default(T);
-        }
-
         public void SendMessage(string methodName) { SendMessage(methodName, null); }
 
         public void SendMessage(string methodName, object value)
@@ -183,11 +167,7 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
-        public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
-        public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
     }
 
     public class Behaviour : Component
@@ -212,29 +192,10 @@ namespace UnityEngine
         Transform parentValue;
         public Vector3 position;
         public Vector3 eulerAngles;
-        public Vector3 localScale = Vector3.one;
-
-        public Vector3 localPosition
-        {
-            get { return parentValue == null ? position : position - parentValue.position; }
-            set { position = parentValue == null ? value : parentValue.position + value; }
-        }
 
         public Transform parent { get { return parentValue; } set { SetParent(value); } }
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
-        public Vector3 forward
-        {
-            get
-            {
-                float yaw = eulerAngles.y * Mathf.Deg2Rad, pitch = eulerAngles.x * Mathf.Deg2Rad;
-                return new Vector3(Mathf.Sin(yaw) * Mathf.Cos(pitch), -Mathf.Sin(pitch), Mathf.Cos(yaw) * Mathf.Cos(pitch));
-            }
-        }
 
-        public void SetParent(Transform p) { SetParent(p, true); }
-
-        public void SetParent(Transform p, bool worldPositionStays)
+        public void SetParent(Transform p)
         {
             if (parentValue != null) parentValue.children.Remove(this);
             parentValue = p;
@@ -286,14 +247,6 @@ namespace UnityEngine
     {
         public Vector2 sizeDelta = new Vector2(100, 100);
         public Vector2 pivot = new Vector2(0.5f, 0.5f);
-        public Vector2 anchorMin = new Vector2(0.5f, 0.5f);
-        public Vector2 anchorMax = new Vector2(0.5f, 0.5f);
-
-        public Vector2 anchoredPosition
-        {
-            get { return localPosition; }
-            set { localPosition = new Vector3(value.x, value.y, localPosition.z); }
-        }
 
         /// <summary>The rectangle in the object's own space, around its pivot.</summary>
         public Rect rect { get { return new Rect(-pivot.x * sizeDelta.x, -pivot.y * sizeDelta.y, sizeDelta.x, sizeDelta.y); } }
@@ -327,11 +280,6 @@ namespace UnityEngine
             co.Step(false);
             return co;
         }
-
-        public void StopCoroutine(Coroutine routine) { coroutines.Remove(routine); if (routine != null) routine.done = true; }
-        public void StopAllCoroutines() { foreach (Coroutine co in coroutines) co.done = true; coroutines.Clear(); }
-
-        public static void print(object message) { Debug.Log(message); }
     }
 
     /// <summary>Message dispatch by name, private members too, as the engine does.</summary>

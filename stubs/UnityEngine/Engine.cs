@@ -23,7 +23,6 @@ namespace UnityEngine
             double now = clock.Elapsed.TotalSeconds;
             Time.deltaTime = lastFrame < 0 ? 0.02f : (float)(now - lastFrame);
             lastFrame = now;
-            Time.time = (float)now;
             frameCount++;
             foreach (MonoBehaviour mb in Live())
             {
@@ -166,11 +165,7 @@ namespace UnityEngine
     {
         static readonly Stopwatch clock = Stopwatch.StartNew();
         public static float deltaTime { get; internal set; } = 0.02f;
-        public static float time { get; internal set; }
         public static float realtimeSinceStartup { get { return (float)clock.Elapsed.TotalSeconds; } }
-        public static float fixedDeltaTime = 0.02f;
-        public static float timeScale = 1f;
-        public static int frameCount { get { return EngineLoop.frameCount; } }
     }
 
     public enum KeyCode { None = 0, Backspace = 8, Return = 13, Escape = 27, Space = 32 }
@@ -192,7 +187,6 @@ namespace UnityEngine
         public static int width = 1334;
         public static int height = 750;
         public static int sleepTimeout = SleepTimeout.SystemSetting;
-        public static float dpi = 96f;
     }
 
     public enum LogType { Error = 0, Assert = 1, Warning = 2, Log = 3, Exception = 4 }
@@ -203,7 +197,6 @@ namespace UnityEngine
         public static void LogFormat(string format, params object[] args) { Write(LogType.Log, string.Format(format, args)); }
         public static void LogWarning(object message) { Write(LogType.Warning, message); }
         public static void LogError(object message) { Write(LogType.Error, message); }
-        public static void LogErrorFormat(string format, params object[] args) { Write(LogType.Error, string.Format(format, args)); }
         public static void LogException(Exception exception) { Write(LogType.Exception, exception.GetType().Name + ": " + exception.Message, exception.StackTrace); }
 
         static void Write(LogType type, object message, string stack = null)
@@ -231,16 +224,13 @@ namespace UnityEngine
         /// <summary>The host sets these.</summary>
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxEditor;
         public static bool isMobilePlatform { get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; } }
-        public static bool isEditor { get { return platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.LinuxEditor; } }
         public static string persistentDataPath { get; set; } = string.Empty;
         public static string streamingAssetsPath { get; set; } = string.Empty;
         public static string dataPath { get; set; } = string.Empty;
         public static string identifier { get; set; } = "com.example.game";
-        public static string version { get; set; } = "1.0";
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
         public static int targetFrameRate { get; set; } = -1;
 
         public static void Unload() { }
-        public static void Quit() { }
     }
 }

@@ -12,17 +12,11 @@ namespace UnityEngine
     public class GUIContent
     {
         public string text = string.Empty;
-        public Texture image;
-        public string tooltip = string.Empty;
-        public GUIContent() { }
         public GUIContent(string text) { this.text = text ?? string.Empty; }
-        public GUIContent(Texture image) { this.image = image; }
-        public GUIContent(string text, Texture image) { this.text = text ?? string.Empty; this.image = image; }
     }
 
     public sealed class GUIStyleState
     {
-        public Texture2D background;
         public GUIStyleState Copy() { return (GUIStyleState)MemberwiseClone(); }
     }
 

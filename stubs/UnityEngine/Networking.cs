@@ -44,7 +44,6 @@ namespace UnityEngine.Networking
     public class UnityWebRequestAsyncOperation : AsyncOperation
     {
         internal UnityWebRequest request;
-        public UnityWebRequest webRequest { get { return request; } }
         public override bool isDone { get { return request.isDone; } }
     }
 
@@ -55,12 +54,10 @@ namespace UnityEngine.Networking
         volatile bool done;
 
         public string url { get; set; }
-        public string method { get; set; } = "GET";
         public DownloadHandler downloadHandler { get; set; }
         public bool isDone { get { return done; } }
         public ulong downloadedBytes { get { return (ulong)System.Threading.Interlocked.Read(ref received); } }
         public string error { get; private set; }
-        public long responseCode { get; private set; }
         public bool isHttpError { get; private set; }
         public bool isNetworkError { get; private set; }
 
@@ -90,18 +87,16 @@ namespace UnityEngine.Networking
                         error = "Cannot connect to destination host";
                         return;
                     }
-                    responseCode = 200;
                     using (Stream s = File.OpenRead(path)) await Copy(s, s.Length, handler);
                     return;
                 }
-                using (HttpRequestMessage request = new HttpRequestMessage(new HttpMethod(method), url))
+                using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url))
                 using (HttpResponseMessage response = await client.SendAsync(request, HttpCompletionOption.ResponseHeadersRead))
                 {
-                    responseCode = (long)response.StatusCode;
-                    if (responseCode >= 400)
+                    if ((int)response.StatusCode >= 400)
                     {
                         isHttpError = true;
-                        error = "HTTP/1.1 " + responseCode + " " + response.ReasonPhrase;
+                        error = "HTTP/1.1 " + (int)response.StatusCode + " " + response.ReasonPhrase;
                     }
                     using (Stream s = await response.Content.ReadAsStreamAsync()) await Copy(s, response.Content.Headers.ContentLength ?? -1, handler);
                 }

@@ -32,8 +32,7 @@ namespace UnityEngine
     public class Material : Object
     {
         readonly Dictionary<string, float> floats = new Dictionary<string, float>();
-        public Shader shader;
-        public Material(Shader shader) { this.shader = shader; name = shader != null ? shader.name : string.Empty; }
+        public Material(Shader shader) { name = shader != null ? shader.name : string.Empty; }
         public void SetFloat(string name, float value) { floats[name] = value; }
         public float GetFloat(string name) { float v; floats.TryGetValue(name, out v); return v; }
         public bool HasProperty(string name) { return floats.ContainsKey(name); }
@@ -45,21 +44,13 @@ namespace UnityEngine
         public Vector2[] uv { get { return (Vector2[])uvValue.Clone(); } set { uvValue = (Vector2[])value.Clone(); } }
     }
 
-    public class Texture : Object
-    {
-        public int width;
-        public int height;
-    }
-
-    public class Texture2D : Texture { }
-
-    public class Sprite : Object { }
+    public class Texture : Object { }
 
     public class Font : Object { }
 
     public class RenderTexture : Texture
     {
-        public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
+        public RenderTexture(int width, int height, int depth) { }
     }
 
     public static class Graphics
@@ -76,13 +67,6 @@ namespace UnityEngine
     {
         public static bool supportsImageEffects { get; set; } = true;
         public static string deviceUniqueIdentifier { get { return Environment.MachineName; } }
-        public static string deviceModel { get { return "stand-in"; } }
-        public static string deviceName { get { return Environment.MachineName; } }
-        public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
-        public static int processorCount { get { return Environment.ProcessorCount; } }
-        public static int systemMemorySize { get { return 0; } }
-        public static string graphicsDeviceName { get { return "none"; } }
-        public static int graphicsMemorySize { get { return 0; } }
         public static bool SupportsTextureFormat(TextureFormat format) { return format == TextureFormat.RGBA32 || format == TextureFormat.ARGB32 || format == TextureFormat.RGB24; }
         public static bool SupportsRenderTextureFormat(RenderTextureFormat format) { return format == RenderTextureFormat.ARGB32 || format == RenderTextureFormat.Default; }
         public static bool SupportsBlendingOnRenderTextureFormat(RenderTextureFormat format) { return SupportsRenderTextureFormat(format); }
