@@ -90,13 +90,16 @@ public class GameManagerTests
     }
 
     [Fact]
-    public void LogsRotateAndEachLineIsWritten()
+    public void AwakeRotatesLogsWritesEachLineAndFitsTheCanvas()
     {
         World.Reset();
         string log = Application.persistentDataPath + "/log/";
         for (int i = 1; i <= 3; i++) World.Write(log + "log" + i + ".txt", "old " + i);
         World.Scene();
+        Screen.width = 1000;
         new GameObject("GameManager").AddComponent<GameManager>();
+        Screen.width = 1334;
+        Assert.Equal(0, GameObject.Find("Canvas").GetComponent<CanvasScaler>().matchWidthOrHeight);
         Debug.LogWarning("careful");
         Debug.LogWarning("careful");
         Debug.LogError("broken");
@@ -105,6 +108,6 @@ public class GameManagerTests
         using (StreamReader reader = new StreamReader(new FileStream(log + "log1.txt", FileMode.Open, FileAccess.Read, FileShare.ReadWrite))) lines = reader.ReadToEnd().Split('\n');
         Assert.Single(lines, l => l.StartsWith("[Warning]") && l.TrimEnd().EndsWith(" careful"));
         int error = System.Array.FindIndex(lines, l => l.StartsWith("[Error]") && l.TrimEnd().EndsWith(" broken"));
-        Assert.Contains("LogsRotateAndEachLineIsWritten", lines[error + 1]);
+        Assert.Contains("AwakeRotatesLogsWritesEachLineAndFitsTheCanvas", lines[error + 1]);
     }
 }

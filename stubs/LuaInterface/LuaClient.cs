@@ -13,14 +13,15 @@ public class LuaClient : MonoBehaviour
         Instance = this;
         luaState = new LuaState();
         LuaBinder.Bind(luaState);
-        LuaFunction addPath = (LuaFunction)luaState.DoString("return function(p) package.path = package.path .. ';' .. p end", "LuaClient")[0];
-        foreach (string path in FileUtils.searchPaths) addPath.Call(path.Replace("\\", "/"));
-        addPath.Dispose();
-        object[] found = luaState.DoString("return package.searchpath('Main', package.path) ~= nil", "LuaClient");
-        if ((bool)found[0])
-        {
-            luaState.DoString("require 'Main'; if Main then Main() end", "LuaClient");
-        }
+        LuaFunction start = (LuaFunction)luaState.DoString(@"return function(paths)
+            package.path = package.path .. ';' .. paths
+            if package.searchpath('Main', paths) then
+                require 'Main'
+                Main()
+            end
+        end", "LuaClient")[0];
+        start.Call(string.Join(";", FileUtils.searchPaths).Replace("\\", "/"));
+        start.Dispose();
     }
 
     public static LuaState GetMainState()
