@@ -299,7 +299,7 @@ return tolua
     {
         public LuaTable(Lua lua, int reference) : base(lua, reference) { }
 
-        public object this[string key] { get { return Get(() => lua.GetField(-1, key)); } }
+        public object this[string key] { get { return Get(() => { lua.PushString(key); return lua.RawGet(-2); }); } }
 
         public object this[int key] { get { return Get(() => lua.RawGetInteger(-1, key)); } }
 

@@ -141,7 +141,8 @@ namespace LuaInterface
 
         static float Field(Lua lua, int stackPos, string name)
         {
-            lua.GetField(stackPos, name);
+            lua.PushString(name);
+            lua.RawGet(stackPos);
             float f = (float)lua.ToNumber(-1);
             lua.Pop(1);
             return f;
