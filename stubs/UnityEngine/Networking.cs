@@ -13,7 +13,6 @@ namespace UnityEngine.Networking
     {
         public byte[] data { get { return GetData(); } }
         public string text { get { return GetText(); } }
-        public bool isDone { get; internal set; }
         protected virtual byte[] GetData() { return null; }
         protected virtual string GetText() { byte[] d = GetData(); return d == null ? null : Encoding.UTF8.GetString(d); }
         protected virtual bool ReceiveData(byte[] data, int dataLength) { return true; }
@@ -22,7 +21,7 @@ namespace UnityEngine.Networking
         internal virtual byte[] Buffer { get { return new byte[64 * 1024]; } }
         internal bool Receive(byte[] data, int length) { return ReceiveData(data, length); }
         internal void ContentLength(ulong length) { ReceiveContentLengthHeader(length); }
-        internal void Complete() { CompleteContent(); isDone = true; }
+        internal void Complete() { CompleteContent(); }
         public virtual void Dispose() { }
     }
 
