@@ -17,7 +17,7 @@ public class AndroidTests
         World.Write(Application.streamingAssetsPath + "/files.txt", string.Empty);
         server.Add("/t3/txc.bzcs.android.game/version.txt", "1.0.1|1.0.2");
         server.Add("/t3/txc.bzcs.android.game/dlc.txt", string.Empty);
-        Text hint = World.Scene();
+        Text hint = Program.Scene();
         new GameObject("GameManager").AddComponent<GameManager>();
         return hint;
     }
@@ -43,7 +43,7 @@ public class AndroidTests
     public void OlderAndroidInstallsFromTheFileUri()
     {
         World.Reset();
-        World.Scene();
+        Program.Scene();
         new GameObject("GameManager").AddComponent<GameManager>();
         new AndroidJavaClass("android.os.Build$VERSION").SetStatic("SDK_INT", 19);
         AndroidJavaObject.calls.Clear();

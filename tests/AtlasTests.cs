@@ -28,7 +28,7 @@ public class AtlasTests
             World.Write(Application.streamingAssetsPath + "/files.txt", string.Empty);
             World.Write(Application.streamingAssetsPath + "/spriteatlas_ui.ab", "Other\n");
             World.Write(Application.streamingAssetsPath + "/spriteatlas_hud.ab", "HUD\n");
-            World.Scene();
+            Program.Scene();
             new GameObject("GameManager").AddComponent<GameManager>();
             World.Until(() => LuaClient.GetMainState() != null);
 
@@ -44,7 +44,7 @@ public class AtlasTests
         string dir = World.Reset();
         Application.dataPath = dir;
         World.Write(dir + "/Resources/SpriteAtlas/Hero/Hero.spriteatlas", "placeholder");
-        World.Scene();
+        Program.Scene();
         new GameObject("GameManager").AddComponent<GameManager>();
         Assert.Equal("Hero", Request("Hero"));
         Assert.Null(Request("Map"));

@@ -15,7 +15,7 @@ public class GameManagerTests
         World.Write(Application.streamingAssetsPath + "/files.txt", string.Empty);
         server.Add("/Windows/version.txt", remoteVersion);
         server.Add("/Windows/dlc.txt", "dlc.ab\n");
-        Text hint = World.Scene();
+        Text hint = Program.Scene();
         new GameObject("GameManager").AddComponent<GameManager>();
         return hint;
     }
@@ -95,7 +95,7 @@ public class GameManagerTests
         World.Reset();
         string log = Application.persistentDataPath + "/log/";
         for (int i = 1; i <= 3; i++) World.Write(log + "log" + i + ".txt", "old " + i);
-        World.Scene();
+        Program.Scene();
         Screen.width = 1000;
         new GameObject("GameManager").AddComponent<GameManager>();
         Screen.width = 1334;

@@ -10,7 +10,7 @@ public class InputEffectsTests
 {
     static GameObject UnderCanvas(string name, Vector3 position)
     {
-        GameObject go = World.Child(GameObject.Find("Canvas"), name);
+        GameObject go = Program.Child(GameObject.Find("Canvas"), name);
         go.transform.position = position;
         return go;
     }
@@ -19,7 +19,7 @@ public class InputEffectsTests
     public void SimulatedClickRunsAddedActionsUntilRemoved()
     {
         World.Reset();
-        World.Scene();
+        Program.Scene();
         GameObject button = UnderCanvas("Button", new Vector3(100, 100, 0));
         Image image = button.AddComponent<Image>();
         List<string> seen = new List<string>();
@@ -40,7 +40,7 @@ public class InputEffectsTests
     public void PressOverUiIsIgnoredAndElsewhereReachesTheMouseDelegates()
     {
         World.Reset();
-        World.Scene();
+        Program.Scene();
         UnderCanvas("Panel", new Vector3(100, 100, 0)).AddComponent<Image>();
         GameObject cube = new GameObject("Cube");
         Eventer eventer = cube.AddComponent<Eventer>();
@@ -63,7 +63,7 @@ public class InputEffectsTests
     public void UIPolygonIsHitOnlyInsideItsPolygon()
     {
         World.Reset();
-        World.Scene();
+        Program.Scene();
         GameObject poly = UnderCanvas("Poly", new Vector3(200, 200, 0));
         poly.AddComponent<UIPolygon>();
         poly.GetComponent<PolygonCollider2D>().points = new[] { new Vector2(-50, -50), new Vector2(50, -50), new Vector2(-50, 50) };

@@ -96,7 +96,7 @@ public class LuaTests
     public void GameManagerPassesMessagesEscapeAndLoadedAssetsToLua()
     {
         World.Reset();
-        World.Scene();
+        Program.Scene();
         GameObject game = new GameObject("GameManager");
         game.AddComponent<GameManager>();
         World.Until(() => LuaClient.GetMainState() != null);

@@ -10,7 +10,6 @@ using System.Threading;
 using LuaFramework;
 using LuaInterface;
 using UnityEngine;
-using UnityEngine.UI;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -48,17 +47,6 @@ public static class World
         Environment.SetEnvironmentVariable("CDN_URL", url);
         Environment.SetEnvironmentVariable("LOG_URL", url + "/carpLog/");
         return dir;
-    }
-
-    public static GameObject Child(GameObject parent, string name)
-    {
-        return Program.Child(parent, name);
-    }
-
-    /// <summary>The scene objects the game looks up, as the start builds them; returns the installer's hint text.</summary>
-    public static Text Scene()
-    {
-        return Program.Scene();
     }
 
     /// <summary>A main Lua state started by LuaClient, as the game starts it.</summary>

@@ -41,10 +41,13 @@ local function lookup(cls, k)
         cls = classes[rawget(cls, '.base')]
     end
 end
-local function index(self, cls, k)
+local function index(self, cls, k, strict)
     local v, f = lookup(cls, k)
     if f ~= nil then return f end
-    if v == nil then return nil end
+    if v == nil then
+        if strict then error('field or property ' .. tostring(k) .. ' does not exist', 3) end
+        return nil
+    end
     if v.get == nil then error('field or property ' .. k .. ' is write-only', 3) end
     return v.get(self)
 end
@@ -61,11 +64,7 @@ function tolua.class(name, base)
     classes[name] = cls
     setmetatable(cls, { __index = function(t, k) return index(t, cls, k) end, __newindex = function(t, k, v) newindex(t, cls, k, v) end })
     local mt = { ['.tolua'] = true, __name = name }
-    mt.__index = function(u, k)
-        local r = index(u, cls, k)
-        if r == nil and lookup(cls, k) == nil then error('field or property ' .. tostring(k) .. ' does not exist', 2) end
-        return r
-    end
+    mt.__index = function(u, k) return index(u, cls, k, true) end
     mt.__newindex = function(u, k, v) newindex(u, cls, k, v) end
     metas[name] = mt
     return cls, mt
@@ -229,6 +228,12 @@ return tolua
                 throw new LuaException(message);
             }
             Invoke(lua, 0, -1);
+            return Results(lua, top);
+        }
+
+        /// <summary>The values above top as C# values, popped.</summary>
+        internal static object[] Results(Lua lua, int top)
+        {
             object[] results = new object[lua.GetTop() - top];
             for (int i = 0; i < results.Length; i++) results[i] = ToLua.ToVarObject(lua.Handle, top + 1 + i);
             lua.SetTop(top);
@@ -284,9 +289,7 @@ return tolua
                 PushSelf(lua);
                 foreach (object arg in args) ToLua.Push(lua.Handle, arg);
                 LuaState.Invoke(lua, args.Length, -1);
-                object[] results = new object[lua.GetTop() - top];
-                for (int i = 0; i < results.Length; i++) results[i] = ToLua.ToVarObject(lua.Handle, top + 1 + i);
-                return results;
+                return LuaState.Results(lua, top);
             }
             finally
             {

@@ -198,8 +198,6 @@ namespace LuaInterface
                 case ulong u: lua.PushInteger(unchecked((long)u)); break;
                 case float f: lua.PushNumber(f); break;
                 case double d: lua.PushNumber(d); break;
-                case decimal m: lua.PushNumber((double)m); break;
-                case Enum e: PushObject(L, e); break;
                 case IConvertible c when o.GetType().IsPrimitive: lua.PushInteger(c.ToInt64(null)); break;
                 case Vector2 v2: Push(L, v2); break;
                 case Vector3 v3: Push(L, v3); break;

@@ -106,16 +106,12 @@ namespace UnityEngine
         public static GameObject Find(string name)
         {
             string[] parts = name.Trim('/').Split('/');
+            if (parts.Length == 1) return Scene.objects.ToArray().FirstOrDefault(go => go.name == name && go.activeInHierarchy);
             foreach (GameObject go in Scene.objects.ToArray())
             {
                 if (go.transform.parent != null || go.name != parts[0] || !go.activeInHierarchy) continue;
-                if (parts.Length == 1) return go;
                 Transform t = go.transform.Find(string.Join("/", parts.Skip(1)));
                 if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
-            }
-            foreach (GameObject go in Scene.objects.ToArray())
-            {
-                if (parts.Length == 1 && go.name == name && go.activeInHierarchy) return go;
             }
             return null;
         }
@@ -186,7 +182,7 @@ namespace UnityEngine
         public bool isActiveAndEnabled { get { return enabledValue && gameObject.activeInHierarchy; } }
     }
 
-    public class Transform : Component, IEnumerable<Transform>
+    public class Transform : Component
     {
         internal readonly List<Transform> children = new List<Transform>();
         Transform parentValue;
@@ -238,9 +234,6 @@ namespace UnityEngine
                 if (child.gameObject.activeSelf) child.NotifyActive(active);
             }
         }
-
-        public IEnumerator<Transform> GetEnumerator() { return children.ToList().GetEnumerator(); }
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
     public class RectTransform : Transform
@@ -275,7 +268,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(System.Collections.IEnumerator routine)
         {
-            Coroutine co = new Coroutine(this, routine);
+            Coroutine co = new Coroutine(routine);
             coroutines.Add(co);
             co.Step(false);
             return co;
@@ -287,7 +280,7 @@ namespace UnityEngine
     {
         internal static readonly List<GameObject> objects = new List<GameObject>();
 
-        internal static bool Send(object target, string method, params object[] args)
+        internal static void Send(object target, string method, params object[] args)
         {
             for (Type t = target.GetType(); t != null && t != typeof(Object); t = t.BaseType)
             {
@@ -302,9 +295,8 @@ namespace UnityEngine
                 {
                     Debug.LogException(e.InnerException);
                 }
-                return true;
+                return;
             }
-            return false;
         }
     }
 }

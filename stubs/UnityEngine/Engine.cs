@@ -30,14 +30,14 @@ namespace UnityEngine
                 mb.pendingStart = false;
                 Scene.Send(mb, "Start");
             }
-            foreach (MonoBehaviour mb in Live()) if (mb.isActiveAndEnabled) Scene.Send(mb, "FixedUpdate");
-            foreach (MonoBehaviour mb in Live()) if (mb.isActiveAndEnabled) Scene.Send(mb, "Update");
+            Broadcast("FixedUpdate");
+            Broadcast("Update");
             foreach (MonoBehaviour mb in Live())
             {
                 if (!mb.gameObject.activeInHierarchy) continue;
                 foreach (Coroutine co in mb.coroutines.ToArray()) co.Step(false);
             }
-            foreach (MonoBehaviour mb in Live()) if (mb.isActiveAndEnabled) Scene.Send(mb, "LateUpdate");
+            Broadcast("LateUpdate");
             foreach (MonoBehaviour mb in Live())
             {
                 foreach (Coroutine co in mb.coroutines.ToArray()) co.Step(true);
@@ -70,6 +70,11 @@ namespace UnityEngine
             U2D.SpriteAtlasManager.Reset();
         }
 
+        static void Broadcast(string message)
+        {
+            foreach (MonoBehaviour mb in Live()) if (mb.isActiveAndEnabled) Scene.Send(mb, message);
+        }
+
         static List<MonoBehaviour> Live()
         {
             return Scene.objects.ToArray().SelectMany(go => go.components.OfType<MonoBehaviour>()).Where(mb => !mb.destroyed).ToList();
@@ -97,15 +102,13 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-        readonly MonoBehaviour owner;
         internal bool done;
         object waitFor;
         double waitUntil;
         int lastFrame = -1;
 
-        internal Coroutine(MonoBehaviour owner, IEnumerator routine)
+        internal Coroutine(IEnumerator routine)
         {
-            this.owner = owner;
             stack.Push(routine);
         }
 
@@ -114,7 +117,7 @@ namespace UnityEngine
         {
             if (done) return;
             if ((waitFor is WaitForEndOfFrame) != endOfFrame) return;
-            if (!endOfFrame && lastFrame == EngineLoop.frameCount && waitFor == null && lastFrame >= 0) return;
+            if (!endOfFrame && lastFrame == EngineLoop.frameCount && waitFor == null) return;
             lastFrame = EngineLoop.frameCount;
             while (stack.Count > 0)
             {

@@ -148,7 +148,7 @@ namespace UnityEngine.UI
         {
             if (!t.gameObject.activeInHierarchy) return list;
             list.AddRange(t.gameObject.GetComponents<Graphic>());
-            foreach (Transform child in t) Collect(child, list);
+            foreach (Transform child in t.children) Collect(child, list);
             return list;
         }
     }
