@@ -9,6 +9,7 @@ public class Main : MonoBehaviour
 {
     void Start()
     {
+        Application.logMessageReceived += onLog;
         // Lua sources are added to the search path only when a carp file exists in
         // StreamingAssets.
         if (FileUtils.fileExists(Application.streamingAssetsPath + "/carp"))
@@ -23,7 +24,6 @@ public class Main : MonoBehaviour
         gameObject.AddComponent<LuaClient>();
 
         SocketManager.init();
-        Application.logMessageReceived += onLog;
     }
 
     /// <summary>

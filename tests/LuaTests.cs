@@ -16,24 +16,25 @@ public class LuaTests
             local info = LuaFramework.DLCInfo.New()
             info.name = 'pack'; info.size = 2.5; info.fileCount = 12; info.finishedCount = 3
             local m = YmCustomMessage.New()
-            m.chatChannel = 2; m.accountId = 'id'; m.sendName = 'me'; m.vipLv = 9; m.guildName = 'g'; m.teamId = 't'
+            m.chatChannel = 2; m.accountId = 'id'; m.sendName = '玩家'; m.vipLv = 9; m.guildName = 'g'; m.teamId = 't'
             local copy = YmCustomMessage.New()
             copy:Read(m:Write())
             local d = YmStartSendData.New()
             d.requestID = 0x7FFFFFFFFFFFFFF0; d.duration = 4; d.strAudioPath = 'p'
             return c.New(), c.GameFrameRate, c.ExtName, c.WebServer, c.WebServerApk, c.ExternalStorage, c.InternalStorage,
                 info, info.name, info.size, info.progress, info.requestQueue,
-                copy.accountId, copy.vipLv, #m:getBytes(), m.bw,
-                d.requestID, math.type(d.requestID), d.duration, UnityEngine.UI.InputField.SubmitEvent.New()");
+                copy.accountId, copy.vipLv, #m:getBytes(), m.bw, copy.sendName,
+                d.requestID, math.type(d.requestID), d.duration, UnityEngine.UI.InputField.SubmitEvent.New(), 'fps ' .. c.GameFrameRate");
         Assert.IsType<AppConst>(r[0]);
-        Assert.Equal(new object[] { 30.0, ".ab", AppConst.WebServer, AppConst.WebServerApk, Application.persistentDataPath, Application.streamingAssetsPath }, r[1..7]);
+        Assert.Equal(new object[] { 30L, ".ab", AppConst.WebServer, AppConst.WebServerApk, Application.persistentDataPath, Application.streamingAssetsPath }, r[1..7]);
         DLCInfo info = Assert.IsType<DLCInfo>(r[7]);
         Assert.Equal(new object[] { "pack", 2.5, 0.25 }, r[8..11]);
         Assert.Same(info.requestQueue, r[11]);
-        Assert.Equal(new object[] { "id", 9.0, 12L }, r[12..15]);
+        Assert.Equal(new object[] { "id", 9L, 16L }, r[12..15]);
         Assert.IsType<System.IO.BinaryWriter>(r[15]);
-        Assert.Equal(new object[] { 0x7FFFFFFFFFFFFFF0L, "integer", 4L }, r[16..19]);
-        Assert.IsType<UnityEngine.UI.InputField.SubmitEvent>(r[19]);
+        Assert.Equal(new object[] { "玩家", 0x7FFFFFFFFFFFFFF0L, "integer", 4L }, r[16..20]);
+        Assert.IsType<UnityEngine.UI.InputField.SubmitEvent>(r[20]);
+        Assert.Equal("fps 30", r[21]);
     }
 
     [Fact]
@@ -41,7 +42,7 @@ public class LuaTests
     {
         World.Reset();
         LuaState l = World.Lua();
-        l.DoString("m = YmCustomMessage.New(); info = LuaFramework.DLCInfo.New()");
+        l.DoString("m = YmCustomMessage.New(); info = LuaFramework.DLCInfo.New(); style = UnityEngine.GUIStyle.New()");
         Dictionary<string, string> cases = new Dictionary<string, string>
         {
             { "LuaFramework.AppConst.New(1)", "invalid arguments to ctor method: LuaFramework.AppConst.New" },
@@ -50,6 +51,7 @@ public class LuaTests
             { "info.fileCount = 'x'", "bad argument #2 (number expected, got string)" },
             { "return YmCustomMessage.accountId", "attempt to index accountId on a nil value" },
             { "info.progress = 1", "field or property progress is read-only" },
+            { "style.alignment = 1", "bad argument #2 (TextAnchor expected, got number)" },
             { "return info.missing", "field or property missing does not exist" },
         };
         foreach (KeyValuePair<string, string> c in cases)

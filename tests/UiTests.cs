@@ -80,7 +80,7 @@ public class UiTests
         object[] r = measure.Call(new GUIContent("hello\nhi there"), new Rect(0, 0, 100, 100));
         Assert.Equal(new object[] { 20L, true }, r[0..2]);
         LuaTable size = (LuaTable)r[2];
-        Assert.Equal(new object[] { 80.0, 40.0 }, new[] { size["x"], size["y"] });
-        Assert.Equal(new object[] { 80.0, 7L, 20.0 }, r[3..6]);
+        Assert.Equal(new object[] { 80L, 40L }, new[] { size["x"], size["y"] });
+        Assert.Equal(new object[] { 80L, 7L, 20L }, r[3..6]);
     }
 }

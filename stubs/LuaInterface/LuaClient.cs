@@ -14,7 +14,7 @@ public class LuaClient : MonoBehaviour
         luaState = new LuaState();
         LuaBinder.Bind(luaState);
         LuaFunction start = (LuaFunction)luaState.DoString(@"return function(paths)
-            package.path = package.path .. ';' .. paths
+            package.path = paths .. ';' .. package.path
             if package.searchpath('Main', paths) then
                 require 'Main'
                 Main()

@@ -98,7 +98,7 @@ return tolua
 
         public LuaState()
         {
-            lua = new Lua(true);
+            lua = new Lua(true) { Encoding = System.Text.Encoding.UTF8 };
             LuaException.L = lua.Handle;
             if (lua.LoadString(Bootstrap, "tolua") != LuaStatus.OK) throw new LuaException(lua.ToString(-1));
             lua.Call(0, 1);
@@ -194,7 +194,7 @@ return tolua
         {
             lua.RawGetInteger(LuaRegistry.Index, classRef);
             lua.PushString(name);
-            lua.PushNumber(d);
+            LuaDLL.lua_pushnumber(L, d);
             lua.RawSet(-3);
             lua.Pop(1);
         }

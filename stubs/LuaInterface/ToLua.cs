@@ -1,6 +1,6 @@
 // Replacement of the Lua runtime's stack helpers (LuaDLL, ToLua, TypeChecker, StackTraits) on KeraLua.
 // Objects travel as userdata holding a handle to the C# object, enums as objects, Vector2/Vector3 as
-// tables {x, y, z}, LayerMask as a number and ulong as a Lua integer. Check* throw C# exceptions; the
+// tables {x, y, z}, LayerMask as a number, ulong and whole numbers as Lua integers. Check* throw C# exceptions; the
 // wraps' catch blocks turn them into the error marker through toluaL_exception.
 using System;
 using System.Collections.Generic;
@@ -18,7 +18,12 @@ namespace LuaInterface
         public static int lua_gettop(IntPtr L) { return Get(L).GetTop(); }
         public static void lua_pushboolean(IntPtr L, bool value) { Get(L).PushBoolean(value); }
         public static void lua_pushstring(IntPtr L, string str) { if (str == null) Get(L).PushNil(); else Get(L).PushString(str); }
-        public static void lua_pushnumber(IntPtr L, double number) { Get(L).PushNumber(number); }
+        /// <summary>A whole value that fits pushes as a Lua integer, as scripts written for ToLua print it ("30", not "30.0").</summary>
+        public static void lua_pushnumber(IntPtr L, double number)
+        {
+            if (Math.Floor(number) == number && number >= long.MinValue && number < -(double)long.MinValue) Get(L).PushInteger((long)number);
+            else Get(L).PushNumber(number);
+        }
         public static void lua_pushinteger(IntPtr L, long n) { Get(L).PushInteger(n); }
         public static bool lua_toboolean(IntPtr L, int idx) { return Get(L).ToBoolean(idx); }
         public static void tolua_pushuint64(IntPtr L, ulong n) { Get(L).PushInteger(unchecked((long)n)); }
@@ -108,7 +113,6 @@ namespace LuaInterface
         {
             Lua lua = LuaDLL.Get(L);
             if (lua.IsNil(stackPos) && !type.IsValueType) return null;
-            if (type.IsEnum && lua.IsNumber(stackPos)) return Enum.ToObject(type, (long)lua.ToNumber(stackPos));
             object o = ToObject(L, stackPos);
             if (o == null || !type.IsInstanceOfType(o)) throw ArgError(L, stackPos, type.Name);
             return o;
@@ -172,12 +176,12 @@ namespace LuaInterface
         {
             Lua lua = LuaDLL.Get(L);
             lua.CreateTable(0, 3);
-            lua.PushNumber(x);
+            LuaDLL.lua_pushnumber(L, x);
             lua.SetField(-2, "x");
-            lua.PushNumber(y);
+            LuaDLL.lua_pushnumber(L, y);
             lua.SetField(-2, "y");
             if (z == null) return;
-            lua.PushNumber(z.Value);
+            LuaDLL.lua_pushnumber(L, z.Value);
             lua.SetField(-2, "z");
         }
 
@@ -196,8 +200,8 @@ namespace LuaInterface
                 case string s: lua.PushString(s); break;
                 case bool b: lua.PushBoolean(b); break;
                 case ulong u: lua.PushInteger(unchecked((long)u)); break;
-                case float f: lua.PushNumber(f); break;
-                case double d: lua.PushNumber(d); break;
+                case float f: LuaDLL.lua_pushnumber(L, f); break;
+                case double d: LuaDLL.lua_pushnumber(L, d); break;
                 case IConvertible c when o.GetType().IsPrimitive: lua.PushInteger(c.ToInt64(null)); break;
                 case Vector2 v2: Push(L, v2); break;
                 case Vector3 v3: Push(L, v3); break;
