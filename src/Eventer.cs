@@ -59,7 +59,7 @@ public class Eventer : EventTrigger
     {
         // Only mouse down raycasts the UI. Drag and up reuse flagOnUI from that press, so a press
         // that started over UI is ignored until release.
-        if (onMouseDown != null && !isOnUI()) onMouseDown(Input.mousePosition);
+        if (!isOnUI() && onMouseDown != null) onMouseDown(Input.mousePosition);
     }
 
     void OnMouseDrag()

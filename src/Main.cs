@@ -96,5 +96,6 @@ public class Main : MonoBehaviour
     {
         WWW postData = new WWW(_url, _wForm);
         yield return postData;
+        postData.Dispose();
     }
 }

@@ -46,13 +46,13 @@ public class WebDownload : MonoBehaviour
             return false;
         }
 
-        state = 1;
         callback = complete;
         progressCallback = progress;
 
         _savePath = savePath;
         _webPath = webPath;
         _resumeBroken = resumeBroken;
+        state = 1;
 
         // The worker thread is created once and then reused. It polls the state every 10 ms and
         // picks up each new job.
@@ -68,9 +68,10 @@ public class WebDownload : MonoBehaviour
     {
         while (true)
         {
-            // OnDestroy clears this field to stop the loop. The check only runs between jobs, so a
-            // download in progress still finishes first.
-            if (thread == null)
+            // OnDestroy clears this field to stop the loop, and a later Download that starts a new
+            // worker stops this one. The check only runs between jobs, so a download in progress
+            // still finishes first.
+            if (thread != Thread.CurrentThread)
                 break;
             Thread.Sleep(10);
 
@@ -279,8 +280,10 @@ public class WebDownload : MonoBehaviour
 
         request.Method = "HEAD";
 
-        HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-        return response.ContentLength;
+        using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+        {
+            return response.ContentLength;
+        }
     }
 
     void Update()

@@ -40,10 +40,14 @@ public class YmChat : MonoBehaviour, LoginListen, MessageListen, ChatRoomListen,
     {
         ErrorCode errCode = IMAPI.Instance().Login(account, password, "");
         // An already-logged-in session is passed to loginCb as Success, with the account given as
-        // the ID. Other return codes are not checked here.
+        // the ID. Any other error is passed on with its code; on success the engine calls OnLogin.
         if(errCode == ErrorCode.AlreadyLogin)
         {
             OnLogin(ErrorCode.Success, account);
+        }
+        else if(errCode != ErrorCode.Success)
+        {
+            OnLogin(errCode, account);
         }
     }
 
@@ -213,8 +217,9 @@ public class YmChat : MonoBehaviour, LoginListen, MessageListen, ChatRoomListen,
     // 音频监听
     public void OnPlayCompletion(ErrorCode errorcode, String path)
     {
-        // Playback completion is only logged here.
         Debug.Log("play audio done errorcode:" + errorcode);
+        if(playAudioComplete != null)
+            playAudioComplete();
     }
 
     public void OnGetMicrophoneStatus(AudioDeviceStatus status)

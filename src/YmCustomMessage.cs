@@ -48,6 +48,7 @@ public class YmCustomMessage
 		BinaryReader br = new BinaryReader(mStream, System.Text.Encoding.UTF8);
 		try
 		{
+			errorState = false;
 			chatChannel = br.ReadByte();
 			accountId = br.ReadString();
 			sendName = br.ReadString();

@@ -57,6 +57,12 @@ public class InputEffectsTests
         Input.mousePosition = new Vector3(600, 400, 0);
         foreach (string message in new[] { "OnMouseDown", "OnMouseDrag", "OnMouseUp" }) cube.SendMessage(message);
         Assert.Equal(new[] { "down (600.0, 400.0, 0.0)", "drag (600.0, 400.0, 0.0)", "up (600.0, 400.0, 0.0)", "click (600.0, 400.0, 0.0)" }, seen);
+
+        GameObject clickOnly = new GameObject("ClickOnly");
+        clickOnly.AddComponent<Eventer>().onMouseClick = p => seen.Add("click only " + p);
+        Input.mousePosition = new Vector3(110, 90, 0);
+        foreach (string message in new[] { "OnMouseDown", "OnMouseUp" }) clickOnly.SendMessage(message);
+        Assert.Equal(4, seen.Count);
     }
 
     [Fact]

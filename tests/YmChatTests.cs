@@ -22,6 +22,7 @@ public class YmChatTests
         chat.sendAudioStatusCb = (code, id) => seen.Add("status " + code + " " + id);
         chat.recvMsgCb = (id, text, param, duration) => seen.Add("recv " + id + " " + param);
         chat.downAudioCb = (code, id, path) => seen.Add("download " + code + " " + id + " " + Path.GetFileName(path));
+        chat.playAudioComplete = () => seen.Add("played");
         chat.YmInit("app key", "secret");
         return chat;
     }
@@ -45,16 +46,19 @@ public class YmChatTests
         chat.YmStopPlayAudio();
         chat.YmSetVolume(0.5f);
         chat.YmLogout();
-        Assert.Equal(new[] { "login 0 alice", "room 0 room1", "ready 0 " + id, "status 0 " + id, "recv " + id + " {\"to\":\"room1\"}", "download 0 " + id + " saved.wav", "logout" }, seen);
+        Assert.Equal(new[] { "login 0 alice", "room 0 room1", "ready 0 " + id, "status 0 " + id, "recv " + id + " {\"to\":\"room1\"}", "download 0 " + id + " saved.wav", "played", "logout" }, seen);
     }
 
     [Fact]
-    public void SecondLoginReportsSuccess()
+    public void RefusedAndSecondLoginsAreReported()
     {
         YmChat chat = Chat();
+        chat.YmInit(null, "secret");
+        chat.YmLoginChat("alice", "pw");
+        chat.YmInit("app key", "secret");
         chat.YmLoginChat("alice", "pw");
         chat.YmLoginChat("alice", "pw");
-        Assert.Equal(new[] { "login 0 alice", "login 0 alice" }, seen);
+        Assert.Equal(new[] { "login " + (int)ErrorCode.EngineNotInit + " alice", "login 0 alice", "login 0 alice" }, seen);
     }
 
     [Fact]

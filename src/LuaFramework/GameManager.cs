@@ -19,6 +19,7 @@ using System.Threading;
 using UnityEngine.Networking;
 using System.Security.Cryptography;
 using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
 using static UnityEngine.UI.CanvasScaler;
 using System.Linq;
 using UnityEngine.U2D;
@@ -224,6 +225,7 @@ namespace LuaFramework {
             callback(rr.asset as SpriteAtlas);
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         void logMessageReceivedThreaded(string condition, string stackTrace, LogType type) {
             if (type == LogType.Warning) {
                 if (warningHashSet.Contains(condition)) {
@@ -818,6 +820,7 @@ namespace LuaFramework {
                 HttpWebResponse webResponse = httpWebRequest.GetResponse() as HttpWebResponse;
                 long fileSize = webResponse.ContentLength;
                 Debug.Log("GetRemoteFileSize remoteFileSize=" + fileSize);
+                webResponse.Close();
                 httpWebRequest.Abort();
                 return fileSize;
             }
@@ -833,6 +836,7 @@ namespace LuaFramework {
                 UnityWebRequest www = UnityWebRequest.Get(path);
                 yield return www.SendWebRequest();
                 callback(www.downloadHandler.text);
+                www.Dispose();
             }
             else {
                 callback(File.ReadAllText(path));
@@ -859,6 +863,7 @@ namespace LuaFramework {
                 Debug.Log("ReadFileWebserver Error=" + www.error);
                 callback(null);
             }
+            www.Dispose();
         }
 
         IEnumerator ReadFile(string fileName, Action<string> callback) {
@@ -897,6 +902,7 @@ namespace LuaFramework {
                 else {
                     Debug.Log("CopyFile Error=" + www.error);
                 }
+                www.Dispose();
             }
             else if (File.Exists(sourceFileName)) {
                 File.Copy(sourceFileName, destFileName, true);
