@@ -12,60 +12,60 @@ public class ETCBaseWrap
 		// ETCBase is registered with MonoBehaviour as its base, so members registered for that
 		// base type stay reachable from Lua on an ETCBase.
 		L.BeginClass(typeof(ETCBase), typeof(UnityEngine.MonoBehaviour));
-		L.RegFunction("Start", (LuaCSFunction)Start);
-		L.RegFunction("OnEnable", (LuaCSFunction)OnEnable);
-		L.RegFunction("Update", (LuaCSFunction)Update);
-		L.RegFunction("FixedUpdate", (LuaCSFunction)FixedUpdate);
-		L.RegFunction("LateUpdate", (LuaCSFunction)LateUpdate);
-		L.RegFunction("SetAnchorPosition", (LuaCSFunction)SetAnchorPosition);
+		L.RegFunction("Start", Start);
+		L.RegFunction("OnEnable", OnEnable);
+		L.RegFunction("Update", Update);
+		L.RegFunction("FixedUpdate", FixedUpdate);
+		L.RegFunction("LateUpdate", LateUpdate);
+		L.RegFunction("SetAnchorPosition", SetAnchorPosition);
 		// Lua's __eq hook is wired to a wrapper that compares with the UnityEngine.Object equality
 		// operator rather than reference equality.
-		L.RegFunction("__eq", (LuaCSFunction)op_Equality);
+		L.RegFunction("__eq", op_Equality);
 		// __tostring uses the shared ToLua helper, so printing the control in Lua goes through the
 		// same conversion as other wrapped objects.
-		L.RegFunction("__tostring", (LuaCSFunction)ToLua.op_ToString);
+		L.RegFunction("__tostring", ToLua.op_ToString);
 		// Each RegVar pairs a getter with a setter under the exact C# field name; renaming a field
 		// here changes the name Lua scripts must use.
-		L.RegVar("isUnregisterAtDisable", (LuaCSFunction)get_isUnregisterAtDisable, (LuaCSFunction)set_isUnregisterAtDisable);
-		L.RegVar("enableCamera", (LuaCSFunction)get_enableCamera, (LuaCSFunction)set_enableCamera);
-		L.RegVar("cameraMode", (LuaCSFunction)get_cameraMode, (LuaCSFunction)set_cameraMode);
-		L.RegVar("camTargetTag", (LuaCSFunction)get_camTargetTag, (LuaCSFunction)set_camTargetTag);
-		L.RegVar("autoLinkTagCam", (LuaCSFunction)get_autoLinkTagCam, (LuaCSFunction)set_autoLinkTagCam);
-		L.RegVar("autoCamTag", (LuaCSFunction)get_autoCamTag, (LuaCSFunction)set_autoCamTag);
-		L.RegVar("cameraTransform", (LuaCSFunction)get_cameraTransform, (LuaCSFunction)set_cameraTransform);
-		L.RegVar("cameraTargetMode", (LuaCSFunction)get_cameraTargetMode, (LuaCSFunction)set_cameraTargetMode);
-		L.RegVar("enableWallDetection", (LuaCSFunction)get_enableWallDetection, (LuaCSFunction)set_enableWallDetection);
-		L.RegVar("wallLayer", (LuaCSFunction)get_wallLayer, (LuaCSFunction)set_wallLayer);
-		L.RegVar("cameraLookAt", (LuaCSFunction)get_cameraLookAt, (LuaCSFunction)set_cameraLookAt);
-		L.RegVar("followOffset", (LuaCSFunction)get_followOffset, (LuaCSFunction)set_followOffset);
-		L.RegVar("followDistance", (LuaCSFunction)get_followDistance, (LuaCSFunction)set_followDistance);
-		L.RegVar("followHeight", (LuaCSFunction)get_followHeight, (LuaCSFunction)set_followHeight);
-		L.RegVar("followRotationDamping", (LuaCSFunction)get_followRotationDamping, (LuaCSFunction)set_followRotationDamping);
-		L.RegVar("followHeightDamping", (LuaCSFunction)get_followHeightDamping, (LuaCSFunction)set_followHeightDamping);
-		L.RegVar("pointId", (LuaCSFunction)get_pointId, (LuaCSFunction)set_pointId);
-		L.RegVar("enableKeySimulation", (LuaCSFunction)get_enableKeySimulation, (LuaCSFunction)set_enableKeySimulation);
-		L.RegVar("allowSimulationStandalone", (LuaCSFunction)get_allowSimulationStandalone, (LuaCSFunction)set_allowSimulationStandalone);
-		L.RegVar("visibleOnStandalone", (LuaCSFunction)get_visibleOnStandalone, (LuaCSFunction)set_visibleOnStandalone);
-		L.RegVar("dPadAxisCount", (LuaCSFunction)get_dPadAxisCount, (LuaCSFunction)set_dPadAxisCount);
-		L.RegVar("useFixedUpdate", (LuaCSFunction)get_useFixedUpdate, (LuaCSFunction)set_useFixedUpdate);
-		L.RegVar("isOnDrag", (LuaCSFunction)get_isOnDrag, (LuaCSFunction)set_isOnDrag);
-		L.RegVar("isSwipeIn", (LuaCSFunction)get_isSwipeIn, (LuaCSFunction)set_isSwipeIn);
-		L.RegVar("isSwipeOut", (LuaCSFunction)get_isSwipeOut, (LuaCSFunction)set_isSwipeOut);
-		L.RegVar("showPSInspector", (LuaCSFunction)get_showPSInspector, (LuaCSFunction)set_showPSInspector);
-		L.RegVar("showSpriteInspector", (LuaCSFunction)get_showSpriteInspector, (LuaCSFunction)set_showSpriteInspector);
-		L.RegVar("showEventInspector", (LuaCSFunction)get_showEventInspector, (LuaCSFunction)set_showEventInspector);
-		L.RegVar("showBehaviourInspector", (LuaCSFunction)get_showBehaviourInspector, (LuaCSFunction)set_showBehaviourInspector);
-		L.RegVar("showAxesInspector", (LuaCSFunction)get_showAxesInspector, (LuaCSFunction)set_showAxesInspector);
-		L.RegVar("showTouchEventInspector", (LuaCSFunction)get_showTouchEventInspector, (LuaCSFunction)set_showTouchEventInspector);
-		L.RegVar("showDownEventInspector", (LuaCSFunction)get_showDownEventInspector, (LuaCSFunction)set_showDownEventInspector);
-		L.RegVar("showPressEventInspector", (LuaCSFunction)get_showPressEventInspector, (LuaCSFunction)set_showPressEventInspector);
-		L.RegVar("showCameraInspector", (LuaCSFunction)get_showCameraInspector, (LuaCSFunction)set_showCameraInspector);
-		L.RegVar("anchor", (LuaCSFunction)get_anchor, (LuaCSFunction)set_anchor);
+		L.RegVar("isUnregisterAtDisable", get_isUnregisterAtDisable, set_isUnregisterAtDisable);
+		L.RegVar("enableCamera", get_enableCamera, set_enableCamera);
+		L.RegVar("cameraMode", get_cameraMode, set_cameraMode);
+		L.RegVar("camTargetTag", get_camTargetTag, set_camTargetTag);
+		L.RegVar("autoLinkTagCam", get_autoLinkTagCam, set_autoLinkTagCam);
+		L.RegVar("autoCamTag", get_autoCamTag, set_autoCamTag);
+		L.RegVar("cameraTransform", get_cameraTransform, set_cameraTransform);
+		L.RegVar("cameraTargetMode", get_cameraTargetMode, set_cameraTargetMode);
+		L.RegVar("enableWallDetection", get_enableWallDetection, set_enableWallDetection);
+		L.RegVar("wallLayer", get_wallLayer, set_wallLayer);
+		L.RegVar("cameraLookAt", get_cameraLookAt, set_cameraLookAt);
+		L.RegVar("followOffset", get_followOffset, set_followOffset);
+		L.RegVar("followDistance", get_followDistance, set_followDistance);
+		L.RegVar("followHeight", get_followHeight, set_followHeight);
+		L.RegVar("followRotationDamping", get_followRotationDamping, set_followRotationDamping);
+		L.RegVar("followHeightDamping", get_followHeightDamping, set_followHeightDamping);
+		L.RegVar("pointId", get_pointId, set_pointId);
+		L.RegVar("enableKeySimulation", get_enableKeySimulation, set_enableKeySimulation);
+		L.RegVar("allowSimulationStandalone", get_allowSimulationStandalone, set_allowSimulationStandalone);
+		L.RegVar("visibleOnStandalone", get_visibleOnStandalone, set_visibleOnStandalone);
+		L.RegVar("dPadAxisCount", get_dPadAxisCount, set_dPadAxisCount);
+		L.RegVar("useFixedUpdate", get_useFixedUpdate, set_useFixedUpdate);
+		L.RegVar("isOnDrag", get_isOnDrag, set_isOnDrag);
+		L.RegVar("isSwipeIn", get_isSwipeIn, set_isSwipeIn);
+		L.RegVar("isSwipeOut", get_isSwipeOut, set_isSwipeOut);
+		L.RegVar("showPSInspector", get_showPSInspector, set_showPSInspector);
+		L.RegVar("showSpriteInspector", get_showSpriteInspector, set_showSpriteInspector);
+		L.RegVar("showEventInspector", get_showEventInspector, set_showEventInspector);
+		L.RegVar("showBehaviourInspector", get_showBehaviourInspector, set_showBehaviourInspector);
+		L.RegVar("showAxesInspector", get_showAxesInspector, set_showAxesInspector);
+		L.RegVar("showTouchEventInspector", get_showTouchEventInspector, set_showTouchEventInspector);
+		L.RegVar("showDownEventInspector", get_showDownEventInspector, set_showDownEventInspector);
+		L.RegVar("showPressEventInspector", get_showPressEventInspector, set_showPressEventInspector);
+		L.RegVar("showCameraInspector", get_showCameraInspector, set_showCameraInspector);
+		L.RegVar("anchor", get_anchor, set_anchor);
 		// The Lua name keeps the field's spelling anchorOffet; scripts must use this spelling or
 		// the lookup finds nothing.
-		L.RegVar("anchorOffet", (LuaCSFunction)get_anchorOffet, (LuaCSFunction)set_anchorOffet);
-		L.RegVar("visible", (LuaCSFunction)get_visible, (LuaCSFunction)set_visible);
-		L.RegVar("activated", (LuaCSFunction)get_activated, (LuaCSFunction)set_activated);
+		L.RegVar("anchorOffet", get_anchorOffet, set_anchorOffet);
+		L.RegVar("visible", get_visible, set_visible);
+		L.RegVar("activated", get_activated, set_activated);
 		L.EndClass();
 	}
 

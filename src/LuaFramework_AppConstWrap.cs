@@ -13,18 +13,18 @@ public class LuaFramework_AppConstWrap
 		// BeginClass and EndClass must bracket every registration; anything registered after
 		// EndClass lands outside this class table.
 		L.BeginClass(typeof(LuaFramework.AppConst), typeof(object), null);
-		L.RegFunction("New", new LuaInterface.LuaCSFunction(_CreateLuaFramework_AppConst));
-		L.RegFunction("__tostring", new LuaInterface.LuaCSFunction(LuaInterface.ToLua.op_ToString));
+		L.RegFunction("New", _CreateLuaFramework_AppConst);
+		L.RegFunction("__tostring", LuaInterface.ToLua.op_ToString);
 		// Registered as a plain number at load time, so Lua sees 30 even if the C# value later
 		// changes; keep the two in step by hand.
 		L.RegConstant("GameFrameRate", 30d);
 		// A null setter makes the field read-only from Lua; each getter reads the C# static on
 		// every access.
-		L.RegVar("ExtName", new LuaInterface.LuaCSFunction(get_ExtName), null);
-		L.RegVar("WebServer", new LuaInterface.LuaCSFunction(get_WebServer), null);
-		L.RegVar("WebServerApk", new LuaInterface.LuaCSFunction(get_WebServerApk), null);
-		L.RegVar("ExternalStorage", new LuaInterface.LuaCSFunction(get_ExternalStorage), null);
-		L.RegVar("InternalStorage", new LuaInterface.LuaCSFunction(get_InternalStorage), null);
+		L.RegVar("ExtName", get_ExtName, null);
+		L.RegVar("WebServer", get_WebServer, null);
+		L.RegVar("WebServerApk", get_WebServerApk, null);
+		L.RegVar("ExternalStorage", get_ExternalStorage, null);
+		L.RegVar("InternalStorage", get_InternalStorage, null);
 		L.EndClass();
 	}
 

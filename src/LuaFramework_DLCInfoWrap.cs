@@ -10,15 +10,15 @@ public class LuaFramework_DLCInfoWrap
 	public static void Register(LuaInterface.LuaState L)
 	{
 		L.BeginClass(typeof(LuaFramework.DLCInfo), typeof(object), null);
-		L.RegFunction("New", new LuaInterface.LuaCSFunction(_CreateLuaFramework_DLCInfo));
-		L.RegFunction("__tostring", new LuaInterface.LuaCSFunction(LuaInterface.ToLua.op_ToString));
-		L.RegVar("name", new LuaInterface.LuaCSFunction(get_name), new LuaInterface.LuaCSFunction(set_name));
-		L.RegVar("size", new LuaInterface.LuaCSFunction(get_size), new LuaInterface.LuaCSFunction(set_size));
-		L.RegVar("fileCount", new LuaInterface.LuaCSFunction(get_fileCount), new LuaInterface.LuaCSFunction(set_fileCount));
-		L.RegVar("finishedCount", new LuaInterface.LuaCSFunction(get_finishedCount), new LuaInterface.LuaCSFunction(set_finishedCount));
-		L.RegVar("requestQueue", new LuaInterface.LuaCSFunction(get_requestQueue), new LuaInterface.LuaCSFunction(set_requestQueue));
+		L.RegFunction("New", _CreateLuaFramework_DLCInfo);
+		L.RegFunction("__tostring", LuaInterface.ToLua.op_ToString);
+		L.RegVar("name", get_name, set_name);
+		L.RegVar("size", get_size, set_size);
+		L.RegVar("fileCount", get_fileCount, set_fileCount);
+		L.RegVar("finishedCount", get_finishedCount, set_finishedCount);
+		L.RegVar("requestQueue", get_requestQueue, set_requestQueue);
 		// progress has no setter, so Lua can read it but an assignment to it is rejected.
-		L.RegVar("progress", new LuaInterface.LuaCSFunction(get_progress), null);
+		L.RegVar("progress", get_progress, null);
 		L.EndClass();
 	}
 
@@ -201,7 +201,7 @@ public class LuaFramework_DLCInfoWrap
 		{
 			o = LuaInterface.ToLua.ToObject(L, 1);
 			LuaFramework.DLCInfo obj = (LuaFramework.DLCInfo)o;
-			double arg0 = (double)LuaInterface.LuaDLL.luaL_checknumber(L, 2);
+			double arg0 = LuaInterface.LuaDLL.luaL_checknumber(L, 2);
 			obj.size = arg0;
 			return 0;
 		}

@@ -8,15 +8,15 @@ public class ScrollRectHelperWrap
 		// Declaring MonoBehaviour as the base lets Lua reach inherited members through the base
 		// class table.
 		L.BeginClass(typeof(ScrollRectHelper), typeof(UnityEngine.MonoBehaviour), null);
-		L.RegFunction("OnBeginDrag", new LuaCSFunction(ScrollRectHelperWrap.OnBeginDrag));
-		L.RegFunction("OnEndDrag", new LuaCSFunction(ScrollRectHelperWrap.OnEndDrag));
-		L.RegFunction("AddOnPageChangeLuaListener", new LuaCSFunction(ScrollRectHelperWrap.AddOnPageChangeLuaListener));
+		L.RegFunction("OnBeginDrag", ScrollRectHelperWrap.OnBeginDrag);
+		L.RegFunction("OnEndDrag", ScrollRectHelperWrap.OnEndDrag);
+		L.RegFunction("AddOnPageChangeLuaListener", ScrollRectHelperWrap.AddOnPageChangeLuaListener);
 		// Registered as the __eq metamethod, so Lua == on two helpers runs op_Equality.
-		L.RegFunction("__eq", new LuaCSFunction(ScrollRectHelperWrap.op_Equality));
-		L.RegFunction("__tostring", new LuaCSFunction(ToLua.op_ToString));
-		L.RegVar("_scrollrect", new LuaCSFunction(ScrollRectHelperWrap.get__scrollrect), new LuaCSFunction(ScrollRectHelperWrap.set__scrollrect));
-		L.RegVar("totalPage", new LuaCSFunction(ScrollRectHelperWrap.get_totalPage), new LuaCSFunction(ScrollRectHelperWrap.set_totalPage));
-		L.RegVar("currentPage", new LuaCSFunction(ScrollRectHelperWrap.get_currentPage), new LuaCSFunction(ScrollRectHelperWrap.set_currentPage));
+		L.RegFunction("__eq", ScrollRectHelperWrap.op_Equality);
+		L.RegFunction("__tostring", ToLua.op_ToString);
+		L.RegVar("_scrollrect", ScrollRectHelperWrap.get__scrollrect, ScrollRectHelperWrap.set__scrollrect);
+		L.RegVar("totalPage", ScrollRectHelperWrap.get_totalPage, ScrollRectHelperWrap.set_totalPage);
+		L.RegVar("currentPage", ScrollRectHelperWrap.get_currentPage, ScrollRectHelperWrap.set_currentPage);
 		L.EndClass();
 	}
 
@@ -122,7 +122,7 @@ public class ScrollRectHelperWrap
 			o = ToLua.ToObject(L, 1);
 			ScrollRectHelper scrollRectHelper = (ScrollRectHelper)o;
 			UnityEngine.UI.ScrollRect scrollRect = scrollRectHelper._scrollrect;
-			ToLua.Push(L, (UnityEngine.Object)scrollRect);
+			ToLua.Push(L, scrollRect);
 			result = 1;
 		}
 		catch (Exception e)

@@ -23,53 +23,53 @@ public class UnityEngine_GUIStyleWrap
 		// beyond what is listed here. Every function and property must be added between BeginClass
 		// and EndClass or it will not be attached to the class table.
 		L.BeginClass(typeof(UnityEngine.GUIStyle), typeof(System.Object));
-		L.RegFunction("Draw", (LuaCSFunction)UnityEngine_GUIStyleWrap.Draw);
-		L.RegFunction("DrawCursor", (LuaCSFunction)UnityEngine_GUIStyleWrap.DrawCursor);
-		L.RegFunction("DrawWithTextSelection", (LuaCSFunction)UnityEngine_GUIStyleWrap.DrawWithTextSelection);
-		L.RegFunction("GetCursorPixelPosition", (LuaCSFunction)UnityEngine_GUIStyleWrap.GetCursorPixelPosition);
-		L.RegFunction("GetCursorStringIndex", (LuaCSFunction)UnityEngine_GUIStyleWrap.GetCursorStringIndex);
-		L.RegFunction("CalcSize", (LuaCSFunction)UnityEngine_GUIStyleWrap.CalcSize);
-		L.RegFunction("CalcScreenSize", (LuaCSFunction)UnityEngine_GUIStyleWrap.CalcScreenSize);
-		L.RegFunction("CalcHeight", (LuaCSFunction)UnityEngine_GUIStyleWrap.CalcHeight);
-		L.RegFunction("CalcMinMaxWidth", (LuaCSFunction)UnityEngine_GUIStyleWrap.CalcMinMaxWidth);
+		L.RegFunction("Draw", UnityEngine_GUIStyleWrap.Draw);
+		L.RegFunction("DrawCursor", UnityEngine_GUIStyleWrap.DrawCursor);
+		L.RegFunction("DrawWithTextSelection", UnityEngine_GUIStyleWrap.DrawWithTextSelection);
+		L.RegFunction("GetCursorPixelPosition", UnityEngine_GUIStyleWrap.GetCursorPixelPosition);
+		L.RegFunction("GetCursorStringIndex", UnityEngine_GUIStyleWrap.GetCursorStringIndex);
+		L.RegFunction("CalcSize", UnityEngine_GUIStyleWrap.CalcSize);
+		L.RegFunction("CalcScreenSize", UnityEngine_GUIStyleWrap.CalcScreenSize);
+		L.RegFunction("CalcHeight", UnityEngine_GUIStyleWrap.CalcHeight);
+		L.RegFunction("CalcMinMaxWidth", UnityEngine_GUIStyleWrap.CalcMinMaxWidth);
 		// ToString is exposed as a callable method, while __tostring below routes Lua's tostring()
 		// through ToLua's generic conversion.
-		L.RegFunction("ToString", (LuaCSFunction)UnityEngine_GUIStyleWrap.ToString);
+		L.RegFunction("ToString", UnityEngine_GUIStyleWrap.ToString);
 		// The Lua name New maps to the constructor wrapper, which chooses between the default and
 		// copy constructors by argument count.
-		L.RegFunction("New", (LuaCSFunction)UnityEngine_GUIStyleWrap._CreateUnityEngine_GUIStyle);
-		L.RegFunction("__tostring", (LuaCSFunction)ToLua.op_ToString);
-		L.RegVar("name", (LuaCSFunction)UnityEngine_GUIStyleWrap.get_name, (LuaCSFunction)UnityEngine_GUIStyleWrap.set_name);
-		L.RegVar("imagePosition", (LuaCSFunction)UnityEngine_GUIStyleWrap.get_imagePosition, (LuaCSFunction)UnityEngine_GUIStyleWrap.set_imagePosition);
-		L.RegVar("alignment", (LuaCSFunction)UnityEngine_GUIStyleWrap.get_alignment, (LuaCSFunction)UnityEngine_GUIStyleWrap.set_alignment);
-		L.RegVar("wordWrap", (LuaCSFunction)UnityEngine_GUIStyleWrap.get_wordWrap, (LuaCSFunction)UnityEngine_GUIStyleWrap.set_wordWrap);
-		L.RegVar("clipping", (LuaCSFunction)UnityEngine_GUIStyleWrap.get_clipping, (LuaCSFunction)UnityEngine_GUIStyleWrap.set_clipping);
-		L.RegVar("contentOffset", (LuaCSFunction)UnityEngine_GUIStyleWrap.get_contentOffset, (LuaCSFunction)UnityEngine_GUIStyleWrap.set_contentOffset);
-		L.RegVar("fixedWidth", (LuaCSFunction)UnityEngine_GUIStyleWrap.get_fixedWidth, (LuaCSFunction)UnityEngine_GUIStyleWrap.set_fixedWidth);
-		L.RegVar("fixedHeight", (LuaCSFunction)UnityEngine_GUIStyleWrap.get_fixedHeight, (LuaCSFunction)UnityEngine_GUIStyleWrap.set_fixedHeight);
-		L.RegVar("stretchWidth", (LuaCSFunction)UnityEngine_GUIStyleWrap.get_stretchWidth, (LuaCSFunction)UnityEngine_GUIStyleWrap.set_stretchWidth);
-		L.RegVar("stretchHeight", (LuaCSFunction)UnityEngine_GUIStyleWrap.get_stretchHeight, (LuaCSFunction)UnityEngine_GUIStyleWrap.set_stretchHeight);
-		L.RegVar("fontSize", (LuaCSFunction)UnityEngine_GUIStyleWrap.get_fontSize, (LuaCSFunction)UnityEngine_GUIStyleWrap.set_fontSize);
-		L.RegVar("fontStyle", (LuaCSFunction)UnityEngine_GUIStyleWrap.get_fontStyle, (LuaCSFunction)UnityEngine_GUIStyleWrap.set_fontStyle);
-		L.RegVar("richText", (LuaCSFunction)UnityEngine_GUIStyleWrap.get_richText, (LuaCSFunction)UnityEngine_GUIStyleWrap.set_richText);
-		L.RegVar("normal", (LuaCSFunction)UnityEngine_GUIStyleWrap.get_normal, (LuaCSFunction)UnityEngine_GUIStyleWrap.set_normal);
-		L.RegVar("hover", (LuaCSFunction)UnityEngine_GUIStyleWrap.get_hover, (LuaCSFunction)UnityEngine_GUIStyleWrap.set_hover);
-		L.RegVar("active", (LuaCSFunction)UnityEngine_GUIStyleWrap.get_active, (LuaCSFunction)UnityEngine_GUIStyleWrap.set_active);
-		L.RegVar("onNormal", (LuaCSFunction)UnityEngine_GUIStyleWrap.get_onNormal, (LuaCSFunction)UnityEngine_GUIStyleWrap.set_onNormal);
-		L.RegVar("onHover", (LuaCSFunction)UnityEngine_GUIStyleWrap.get_onHover, (LuaCSFunction)UnityEngine_GUIStyleWrap.set_onHover);
-		L.RegVar("onActive", (LuaCSFunction)UnityEngine_GUIStyleWrap.get_onActive, (LuaCSFunction)UnityEngine_GUIStyleWrap.set_onActive);
-		L.RegVar("focused", (LuaCSFunction)UnityEngine_GUIStyleWrap.get_focused, (LuaCSFunction)UnityEngine_GUIStyleWrap.set_focused);
-		L.RegVar("onFocused", (LuaCSFunction)UnityEngine_GUIStyleWrap.get_onFocused, (LuaCSFunction)UnityEngine_GUIStyleWrap.set_onFocused);
-		L.RegVar("border", (LuaCSFunction)UnityEngine_GUIStyleWrap.get_border, (LuaCSFunction)UnityEngine_GUIStyleWrap.set_border);
-		L.RegVar("margin", (LuaCSFunction)UnityEngine_GUIStyleWrap.get_margin, (LuaCSFunction)UnityEngine_GUIStyleWrap.set_margin);
-		L.RegVar("padding", (LuaCSFunction)UnityEngine_GUIStyleWrap.get_padding, (LuaCSFunction)UnityEngine_GUIStyleWrap.set_padding);
-		L.RegVar("overflow", (LuaCSFunction)UnityEngine_GUIStyleWrap.get_overflow, (LuaCSFunction)UnityEngine_GUIStyleWrap.set_overflow);
-		L.RegVar("font", (LuaCSFunction)UnityEngine_GUIStyleWrap.get_font, (LuaCSFunction)UnityEngine_GUIStyleWrap.set_font);
+		L.RegFunction("New", UnityEngine_GUIStyleWrap._CreateUnityEngine_GUIStyle);
+		L.RegFunction("__tostring", ToLua.op_ToString);
+		L.RegVar("name", UnityEngine_GUIStyleWrap.get_name, UnityEngine_GUIStyleWrap.set_name);
+		L.RegVar("imagePosition", UnityEngine_GUIStyleWrap.get_imagePosition, UnityEngine_GUIStyleWrap.set_imagePosition);
+		L.RegVar("alignment", UnityEngine_GUIStyleWrap.get_alignment, UnityEngine_GUIStyleWrap.set_alignment);
+		L.RegVar("wordWrap", UnityEngine_GUIStyleWrap.get_wordWrap, UnityEngine_GUIStyleWrap.set_wordWrap);
+		L.RegVar("clipping", UnityEngine_GUIStyleWrap.get_clipping, UnityEngine_GUIStyleWrap.set_clipping);
+		L.RegVar("contentOffset", UnityEngine_GUIStyleWrap.get_contentOffset, UnityEngine_GUIStyleWrap.set_contentOffset);
+		L.RegVar("fixedWidth", UnityEngine_GUIStyleWrap.get_fixedWidth, UnityEngine_GUIStyleWrap.set_fixedWidth);
+		L.RegVar("fixedHeight", UnityEngine_GUIStyleWrap.get_fixedHeight, UnityEngine_GUIStyleWrap.set_fixedHeight);
+		L.RegVar("stretchWidth", UnityEngine_GUIStyleWrap.get_stretchWidth, UnityEngine_GUIStyleWrap.set_stretchWidth);
+		L.RegVar("stretchHeight", UnityEngine_GUIStyleWrap.get_stretchHeight, UnityEngine_GUIStyleWrap.set_stretchHeight);
+		L.RegVar("fontSize", UnityEngine_GUIStyleWrap.get_fontSize, UnityEngine_GUIStyleWrap.set_fontSize);
+		L.RegVar("fontStyle", UnityEngine_GUIStyleWrap.get_fontStyle, UnityEngine_GUIStyleWrap.set_fontStyle);
+		L.RegVar("richText", UnityEngine_GUIStyleWrap.get_richText, UnityEngine_GUIStyleWrap.set_richText);
+		L.RegVar("normal", UnityEngine_GUIStyleWrap.get_normal, UnityEngine_GUIStyleWrap.set_normal);
+		L.RegVar("hover", UnityEngine_GUIStyleWrap.get_hover, UnityEngine_GUIStyleWrap.set_hover);
+		L.RegVar("active", UnityEngine_GUIStyleWrap.get_active, UnityEngine_GUIStyleWrap.set_active);
+		L.RegVar("onNormal", UnityEngine_GUIStyleWrap.get_onNormal, UnityEngine_GUIStyleWrap.set_onNormal);
+		L.RegVar("onHover", UnityEngine_GUIStyleWrap.get_onHover, UnityEngine_GUIStyleWrap.set_onHover);
+		L.RegVar("onActive", UnityEngine_GUIStyleWrap.get_onActive, UnityEngine_GUIStyleWrap.set_onActive);
+		L.RegVar("focused", UnityEngine_GUIStyleWrap.get_focused, UnityEngine_GUIStyleWrap.set_focused);
+		L.RegVar("onFocused", UnityEngine_GUIStyleWrap.get_onFocused, UnityEngine_GUIStyleWrap.set_onFocused);
+		L.RegVar("border", UnityEngine_GUIStyleWrap.get_border, UnityEngine_GUIStyleWrap.set_border);
+		L.RegVar("margin", UnityEngine_GUIStyleWrap.get_margin, UnityEngine_GUIStyleWrap.set_margin);
+		L.RegVar("padding", UnityEngine_GUIStyleWrap.get_padding, UnityEngine_GUIStyleWrap.set_padding);
+		L.RegVar("overflow", UnityEngine_GUIStyleWrap.get_overflow, UnityEngine_GUIStyleWrap.set_overflow);
+		L.RegVar("font", UnityEngine_GUIStyleWrap.get_font, UnityEngine_GUIStyleWrap.set_font);
 		// Registered with a null setter, so lineHeight is read-only from Lua. The same applies to
 		// none and isHeightDependantOnWidth below.
-		L.RegVar("lineHeight", (LuaCSFunction)UnityEngine_GUIStyleWrap.get_lineHeight, null);
-		L.RegVar("none", (LuaCSFunction)UnityEngine_GUIStyleWrap.get_none, null);
-		L.RegVar("isHeightDependantOnWidth", (LuaCSFunction)UnityEngine_GUIStyleWrap.get_isHeightDependantOnWidth, null);
+		L.RegVar("lineHeight", UnityEngine_GUIStyleWrap.get_lineHeight, null);
+		L.RegVar("none", UnityEngine_GUIStyleWrap.get_none, null);
+		L.RegVar("isHeightDependantOnWidth", UnityEngine_GUIStyleWrap.get_isHeightDependantOnWidth, null);
 		L.EndClass();
 	}
 
@@ -366,7 +366,7 @@ public class UnityEngine_GUIStyleWrap
 			float width = (float)LuaDLL.luaL_checknumber(L, 3);
 			float num = gUIStyle.CalcHeight(content, width);
 			// The float result is widened back to double for Lua, which loses no precision.
-			LuaDLL.lua_pushnumber(L, (double)num);
+			LuaDLL.lua_pushnumber(L, num);
 			result = 1;
 		}
 		catch (Exception e)
@@ -391,8 +391,8 @@ public class UnityEngine_GUIStyleWrap
 			// therefore receives min first and max second as two return values, matching the
 			// result count of 2.
 			gUIStyle.CalcMinMaxWidth(content, out num, out num2);
-			LuaDLL.lua_pushnumber(L, (double)num);
-			LuaDLL.lua_pushnumber(L, (double)num2);
+			LuaDLL.lua_pushnumber(L, num);
+			LuaDLL.lua_pushnumber(L, num2);
 			result = 2;
 		}
 		catch (Exception e)
@@ -563,7 +563,7 @@ public class UnityEngine_GUIStyleWrap
 			obj = ToLua.ToObject(L, 1);
 			UnityEngine.GUIStyle gUIStyle = (UnityEngine.GUIStyle)obj;
 			float fixedWidth = gUIStyle.fixedWidth;
-			LuaDLL.lua_pushnumber(L, (double)fixedWidth);
+			LuaDLL.lua_pushnumber(L, fixedWidth);
 			result = 1;
 		}
 		catch (Exception e)
@@ -583,7 +583,7 @@ public class UnityEngine_GUIStyleWrap
 			obj = ToLua.ToObject(L, 1);
 			UnityEngine.GUIStyle gUIStyle = (UnityEngine.GUIStyle)obj;
 			float fixedHeight = gUIStyle.fixedHeight;
-			LuaDLL.lua_pushnumber(L, (double)fixedHeight);
+			LuaDLL.lua_pushnumber(L, fixedHeight);
 			result = 1;
 		}
 		catch (Exception e)
@@ -969,7 +969,7 @@ public class UnityEngine_GUIStyleWrap
 			obj = ToLua.ToObject(L, 1);
 			UnityEngine.GUIStyle gUIStyle = (UnityEngine.GUIStyle)obj;
 			float lineHeight = gUIStyle.lineHeight;
-			LuaDLL.lua_pushnumber(L, (double)lineHeight);
+			LuaDLL.lua_pushnumber(L, lineHeight);
 			result = 1;
 		}
 		catch (Exception e)
