@@ -15,9 +15,8 @@ public class LuaFramework_AppConstWrap
 		L.BeginClass(typeof(LuaFramework.AppConst), typeof(object), null);
 		L.RegFunction("New", _CreateLuaFramework_AppConst);
 		L.RegFunction("__tostring", LuaInterface.ToLua.op_ToString);
-		// Registered as a plain number at load time, so Lua sees 30 even if the C# value later
-		// changes; keep the two in step by hand.
-		L.RegConstant("GameFrameRate", 30d);
+		// Registered as a plain number at load time, read from the C# constant.
+		L.RegConstant("GameFrameRate", LuaFramework.AppConst.GameFrameRate);
 		// A null setter makes the field read-only from Lua; each getter reads the C# static on
 		// every access.
 		L.RegVar("ExtName", get_ExtName, null);

@@ -286,7 +286,7 @@ namespace LuaFramework {
         /// </summary>
         void Init() {
             Screen.sleepTimeout = SleepTimeout.NeverSleep;
-            Application.targetFrameRate = 30;
+            Application.targetFrameRate = AppConst.GameFrameRate;
 
             ServicePointManager.ServerCertificateValidationCallback =
                 (object s, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors) => { return sslPolicyErrors == SslPolicyErrors.None; };
