@@ -84,17 +84,17 @@ public class UnityEngine_GUIStyleWrap
 		int result;
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// With no arguments, New builds a default style. With one argument it must be an
 			// existing GUIStyle, which is passed to the copy constructor. Any other count raises a
 			// Lua error.
-			if (num == 0)
+			if (count == 0)
 			{
 				UnityEngine.GUIStyle gUIStyle = new UnityEngine.GUIStyle();
 				ToLua.PushSealed<UnityEngine.GUIStyle>(L, gUIStyle);
 				result = 1;
 			}
-			else if (num == 1)
+			else if (count == 1)
 			{
 				UnityEngine.GUIStyle source = (UnityEngine.GUIStyle)ToLua.CheckObject(L, 1, typeof(UnityEngine.GUIStyle));
 				UnityEngine.GUIStyle gUIStyle2 = new UnityEngine.GUIStyle(source);
@@ -121,13 +121,13 @@ public class UnityEngine_GUIStyleWrap
 		int result;
 		try
 		{
-			int num = LuaDLL.lua_gettop(L);
+			int count = LuaDLL.lua_gettop(L);
 			// The four-, five- and six-argument overloads are selected purely by the count on the
 			// Lua stack, with the style itself in slot 1. The six-argument form takes four
 			// booleans instead of content and a control id. Any other count, or a seven-argument
 			// call whose slot 3 matches none of the checked types, falls through to the error
 			// branch.
-			if (num == 4)
+			if (count == 4)
 			{
 				UnityEngine.GUIStyle gUIStyle = (UnityEngine.GUIStyle)ToLua.CheckObject(L, 1, typeof(UnityEngine.GUIStyle));
 				Rect position = StackTraits<Rect>.Check.Invoke(L, 2);
@@ -138,7 +138,7 @@ public class UnityEngine_GUIStyleWrap
 				gUIStyle.Draw(position, content, controlID);
 				result = 0;
 			}
-			else if (num == 5)
+			else if (count == 5)
 			{
 				UnityEngine.GUIStyle gUIStyle2 = (UnityEngine.GUIStyle)ToLua.CheckObject(L, 1, typeof(UnityEngine.GUIStyle));
 				Rect position2 = StackTraits<Rect>.Check.Invoke(L, 2);
@@ -148,7 +148,7 @@ public class UnityEngine_GUIStyleWrap
 				gUIStyle2.Draw(position2, content2, controlID2, on);
 				result = 0;
 			}
-			else if (num == 6)
+			else if (count == 6)
 			{
 				UnityEngine.GUIStyle gUIStyle3 = (UnityEngine.GUIStyle)ToLua.CheckObject(L, 1, typeof(UnityEngine.GUIStyle));
 				Rect position3 = StackTraits<Rect>.Check.Invoke(L, 2);
@@ -159,7 +159,7 @@ public class UnityEngine_GUIStyleWrap
 				gUIStyle3.Draw(position3, isHover, isActive, on2, hasKeyboardFocus);
 				result = 0;
 			}
-			else if (num == 7 && TypeChecker.CheckTypes<string, bool, bool, bool, bool>(L, 3))
+			else if (count == 7 && TypeChecker.CheckTypes<string, bool, bool, bool, bool>(L, 3))
 			{
 				UnityEngine.GUIStyle gUIStyle4 = (UnityEngine.GUIStyle)ToLua.CheckObject(L, 1, typeof(UnityEngine.GUIStyle));
 				Rect position4 = StackTraits<Rect>.Check.Invoke(L, 2);
@@ -173,7 +173,7 @@ public class UnityEngine_GUIStyleWrap
 				gUIStyle4.Draw(position4, text, isHover2, isActive2, on3, hasKeyboardFocus2);
 				result = 0;
 			}
-			else if (num == 7 && TypeChecker.CheckTypes<Texture, bool, bool, bool, bool>(L, 3))
+			else if (count == 7 && TypeChecker.CheckTypes<Texture, bool, bool, bool, bool>(L, 3))
 			{
 				UnityEngine.GUIStyle gUIStyle5 = (UnityEngine.GUIStyle)ToLua.CheckObject(L, 1, typeof(UnityEngine.GUIStyle));
 				Rect position5 = StackTraits<Rect>.Check.Invoke(L, 2);
@@ -187,7 +187,7 @@ public class UnityEngine_GUIStyleWrap
 				gUIStyle5.Draw(position5, texture, isHover3, isActive3, on4, hasKeyboardFocus3);
 				result = 0;
 			}
-			else if (num == 7 && TypeChecker.CheckTypes<UnityEngine.GUIContent, bool, bool, bool, bool>(L, 3))
+			else if (count == 7 && TypeChecker.CheckTypes<UnityEngine.GUIContent, bool, bool, bool, bool>(L, 3))
 			{
 				UnityEngine.GUIStyle gUIStyle6 = (UnityEngine.GUIStyle)ToLua.CheckObject(L, 1, typeof(UnityEngine.GUIStyle));
 				Rect position6 = StackTraits<Rect>.Check.Invoke(L, 2);
@@ -364,9 +364,9 @@ public class UnityEngine_GUIStyleWrap
 			// The width is narrowed from the Lua double to float, so it may lose precision beyond
 			// float range or resolution.
 			float width = (float)LuaDLL.luaL_checknumber(L, 3);
-			float num = gUIStyle.CalcHeight(content, width);
+			float height = gUIStyle.CalcHeight(content, width);
 			// The float result is widened back to double for Lua, which loses no precision.
-			LuaDLL.lua_pushnumber(L, num);
+			LuaDLL.lua_pushnumber(L, height);
 			result = 1;
 		}
 		catch (Exception e)
@@ -385,14 +385,14 @@ public class UnityEngine_GUIStyleWrap
 			ToLua.CheckArgsCount(L, 4);
 			UnityEngine.GUIStyle gUIStyle = (UnityEngine.GUIStyle)ToLua.CheckObject(L, 1, typeof(UnityEngine.GUIStyle));
 			UnityEngine.GUIContent content = (UnityEngine.GUIContent)ToLua.CheckObject<UnityEngine.GUIContent>(L, 2);
-			float num;
-			float num2;
+			float minWidth;
+			float maxWidth;
 			// CalcMinMaxWidth fills two out values, which are pushed in order. The script
 			// therefore receives min first and max second as two return values, matching the
 			// result count of 2.
-			gUIStyle.CalcMinMaxWidth(content, out num, out num2);
-			LuaDLL.lua_pushnumber(L, num);
-			LuaDLL.lua_pushnumber(L, num2);
+			gUIStyle.CalcMinMaxWidth(content, out minWidth, out maxWidth);
+			LuaDLL.lua_pushnumber(L, minWidth);
+			LuaDLL.lua_pushnumber(L, maxWidth);
 			result = 2;
 		}
 		catch (Exception e)
