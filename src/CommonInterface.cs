@@ -65,11 +65,10 @@ public class CommonInterface
     /// </summary>
     public static void setUV(Mesh mesh, LuaTable table)
     {
-        int num = 4; //start from 1
         LuaState l = LuaClient.GetMainState();
         int top = l.LuaGetTop();
         IntPtr lPtr = LuaException.L;
-        for (int i = 1; i <= num; i++)
+        for (int i = 1; i <= list.Length; i++)
         {
             l.LuaRawGetI(top, i);
             LuaDLL.tolua_getvec2(lPtr, top + 1, out temp.x, out temp.y);

@@ -31,12 +31,7 @@ public class Eventer : EventTrigger
         if (eventer == null) eventer = component.gameObject.AddComponent<Eventer>();
 
         var entryCallback = new EventTrigger.TriggerEvent();
-        entryCallback.AddListener(
-                eventData =>
-                {
-                    action(eventData);
-                }
-            );
+        entryCallback.AddListener(action);
 
         var entry = new EventTrigger.Entry
         {

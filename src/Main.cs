@@ -18,7 +18,7 @@ public class Main : MonoBehaviour
             FileUtils.AddSearchPath(Application.streamingAssetsPath + "/ToLua/Lua/?.lua"); //Add Search Path for lua
         }
 
-        GameObject logView = (GameObject)Instantiate(Resources.Load<GameObject>("UI/Prefab/Common/LogView"));
+        GameObject logView = Instantiate(Resources.Load<GameObject>("UI/Prefab/Common/LogView"));
         DontDestroyOnLoad(logView);
 
         gameObject.AddComponent<LuaClient>();

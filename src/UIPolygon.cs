@@ -32,7 +32,6 @@ public class UIPolygon : Image
 	{
 		Vector3 local;
 		RectTransformUtility.ScreenPointToWorldPointInRectangle(rectTransform, screenPoint, eventCamera, out local);
-		bool valid = polygon.OverlapPoint(new Vector2(local.x, local.y));
-        return valid;
+		return polygon.OverlapPoint(new Vector2(local.x, local.y));
 	}
 }

@@ -209,10 +209,8 @@ public class WebDownload : MonoBehaviour
         return errors == SslPolicyErrors.None;
     }
 
-    static HttpWebRequest createHttpWebRequest(string webPath)
+    static HttpWebRequest createHttpWebRequest(string url)
     {
-        string url = webPath;
-
         HttpWebRequest request;
 
         if (url.StartsWith("https", StringComparison.OrdinalIgnoreCase))

@@ -93,7 +93,7 @@ public class YmChat : MonoBehaviour, LoginListen, MessageListen, ChatRoomListen,
 
     public void YmStopPlayAudio()
     {
-        ErrorCode code = IMAPI.Instance().StopPlayAudio();
+        IMAPI.Instance().StopPlayAudio();
     }
 
     public void YmSetVolume(float volume)

@@ -214,9 +214,7 @@ namespace LuaFramework {
         }
 
         private IEnumerator CoAtlasRequestedCallbackAB(string tag, Action<SpriteAtlas> callback) {
-            yield return ResourceManager.instance.LoadAssetAsync<SpriteAtlas>("SpriteAtlas_" + tag, tag, (sa) => {
-                callback(sa);
-            });
+            yield return ResourceManager.instance.LoadAssetAsync<SpriteAtlas>("SpriteAtlas_" + tag, tag, callback);
         }
 
         private IEnumerator CoAtlasRequestedCallback(string tag, Action<SpriteAtlas> callback) {
@@ -387,7 +385,7 @@ namespace LuaFramework {
             if (!isSuccess) {
                 string downloadFilePath = externalStorage + "/";
                 string url = webServer + "/";
-                HttpDownloader hf = new HttpDownloader(url, downloadFilePath, fileName, null, DownloadEndCallbackWithContent);
+                new HttpDownloader(url, downloadFilePath, fileName, null, DownloadEndCallbackWithContent);
             }
             else {
                 isDownloadSuccess = true;
@@ -423,8 +421,7 @@ namespace LuaFramework {
             }));
 
             // UI更新
-            float localPortion = 1f;
-            InstallerProgressBar(localPortion * (++installerStepCounter) / installerStepCount);
+            InstallerProgressBar(1f * (++installerStepCounter) / installerStepCount);
             yield return null;
 
             // 下载dlc表
@@ -441,8 +438,7 @@ namespace LuaFramework {
             Debug.Log("download dlc end");
 
             // UI更新
-            localPortion = 1f;
-            InstallerProgressBar(localPortion * (++installerStepCounter) / installerStepCount);
+            InstallerProgressBar(1f * (++installerStepCounter) / installerStepCount);
             yield return null;
         }
 
@@ -507,8 +503,7 @@ namespace LuaFramework {
                 string[] elements = versionExternalStorage.Split('|');
                 localVersionAsset = elements[1].Trim().ToLower();
 
-                float localProgress = 1f;
-                InstallerProgressBar(localProgress * (++installerStepCounter) / installerStepCount);
+                InstallerProgressBar(1f * (++installerStepCounter) / installerStepCount);
                 yield return null;
 
                 Debug.Log("download version begin");
@@ -517,8 +512,7 @@ namespace LuaFramework {
                 }));
                 Debug.Log("download version end");
 
-                localProgress = 1f;
-                InstallerProgressBar(localProgress * (++installerStepCounter) / installerStepCount);
+                InstallerProgressBar(1f * (++installerStepCounter) / installerStepCount);
                 yield return null;
 
                 string[] remoteElements = versionWebserver.Split('|');
@@ -620,8 +614,8 @@ namespace LuaFramework {
 
                     while (!uwr.isDone) {
                         downloadTimer += Time.deltaTime;
-                        downloadSpeed += (long)uwr.downloadedBytes - bytesDownloaded;
-                        bytesDownloaded = (long)uwr.downloadedBytes;
+                        downloadSpeed += uwr.downloadedBytes - bytesDownloaded;
+                        bytesDownloaded = uwr.downloadedBytes;
 
                         if (downloadTimer >= 1f) {
                             InstallerProgressShow("安装包", downloadSize, uwr.downloadedBytes / downloadSize, downloadSpeed / downloadTimer);
@@ -631,8 +625,8 @@ namespace LuaFramework {
                         yield return null;
                     }
                     downloadTimer += Time.deltaTime;
-                    downloadSpeed += (long)uwr.downloadedBytes - bytesDownloaded;
-                    bytesDownloaded = (long)uwr.downloadedBytes;
+                    downloadSpeed += uwr.downloadedBytes - bytesDownloaded;
+                    bytesDownloaded = uwr.downloadedBytes;
                     InstallerProgressShow("安装包", downloadSize, uwr.downloadedBytes / downloadSize, downloadSpeed / downloadTimer);
 
                     //下载结束
@@ -766,7 +760,7 @@ namespace LuaFramework {
                     string downloadFilePath = externalStorage + "/";
                     string url = webServer + "/" + GetABWorld() + "/";
 
-                    HttpDownloader hf = new HttpDownloader(url, downloadFilePath, fn, DownloadProgressCallback, DownloadEndCallback);
+                    new HttpDownloader(url, downloadFilePath, fn, DownloadProgressCallback, DownloadEndCallback);
                 }
             }
         }
@@ -878,9 +872,7 @@ namespace LuaFramework {
         }
 
         void ReadFileAsync(string fileName, Action<string> callback) {
-            StartCoroutine(ReadFile(fileName, (allText) => {
-                callback(allText);
-            }));
+            StartCoroutine(ReadFile(fileName, callback));
         }
 
         string[] ToStringArray(string s) {
