@@ -169,9 +169,9 @@ namespace LuaFramework {
 
             for (int i = 3; i >= 1; i--) {
                 string filename = logRoot + "/log" + i + ".txt";
-                string filename2 = logRoot + "/log" + (i + 1) + ".txt";
+                string nextFilename = logRoot + "/log" + (i + 1) + ".txt";
                 if (File.Exists(filename)) {
-                    File.Copy(filename, filename2, true);
+                    File.Copy(filename, nextFilename, true);
                 }
             }
 
@@ -464,9 +464,9 @@ namespace LuaFramework {
             versionExternalStorage = ReadFileExternalStorage(versionFileName);
 
             if (!string.IsNullOrEmpty(versionInternalStorage) && !string.IsNullOrEmpty(versionExternalStorage)) {
-                string versionInternalStorage1 = versionInternalStorage.Split('|')[0].Trim().ToLower();
-                string versionExternalStorage1 = versionExternalStorage.Split('|')[0].Trim().ToLower();
-                if (versionInternalStorage1 != versionExternalStorage1) {
+                string internalVersionPackage = versionInternalStorage.Split('|')[0].Trim().ToLower();
+                string externalVersionPackage = versionExternalStorage.Split('|')[0].Trim().ToLower();
+                if (internalVersionPackage != externalVersionPackage) {
                     ClearExternalStorage();
                 }
             }
