@@ -60,9 +60,7 @@ public class LuaFramework_AppConstWrap
 	{
 		try
 		{
-			// The extension is pushed as a literal, so it is duplicated here rather than read from
-			// AppConst.
-			LuaInterface.LuaDLL.lua_pushstring(L, ".ab");
+			LuaInterface.LuaDLL.lua_pushstring(L, LuaFramework.AppConst.ExtName);
 			return 1;
 		}
 		catch (System.Exception e)
